@@ -1,0 +1,478 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using MPlug;
+
+/// <summary>
+/// Tuning values; ReadFromJson overwrites many inspector defaults, so the JSON wins once it has
+/// run.
+/// </summary>
+public class ValueManager : MSingletonComponent<ValueManager>
+{
+    [HeaderAttribute("测试")]
+    [TooltipAttribute("测试挡板")]
+    public bool testBaffle = false;
+
+
+    [TooltipAttribute("关卡难度控制数据")]
+    public TextAsset difficultJson;
+    [TooltipAttribute("设置数据")]
+    public TextAsset settingJson;
+    [TooltipAttribute("平台数据")]
+    public TextAsset[] platJson;
+
+    [SerializeField]
+    private string Value_NoAdsID = "com.example.flappydunk_noads";
+
+
+    #region 物理数值
+    [HeaderAttribute("Player数值")]
+    [SerializeField]
+    private float m_BallJumpForce = 3;
+    [SerializeField]
+    private float m_BallMaxSpeed = 3;
+    [SerializeField]
+    private Vector3 m_BallCorePosition = new Vector3(0, 2, -2.1f);
+
+    [TooltipAttribute("平台的高度")]
+    [SerializeField]
+    private float m_PlatHeight = 0.299f;
+    [TooltipAttribute("平台完美触发点的缩放倍率")]
+    [SerializeField]
+    private float m_PerfectScale = 0.5f;
+    #endregion
+
+    #region 触发数值
+    [HeaderAttribute("阻挡数值")]
+    [TooltipAttribute("棍子的旋转速度")]
+    [SerializeField]
+    private float m_BSRSpeed = 40;
+    [TooltipAttribute("棍子的旋转速度 矮")]
+    [SerializeField]
+    private float m_BSRSSpeed = 50;
+    [TooltipAttribute("棍子的旋转速度 一个单独的")]
+    [SerializeField]
+    private float m_BSROSpeed = 50;
+    [TooltipAttribute("尖刺障碍物的上升速度")]
+    [SerializeField]
+    private float m_NiddleUpSpeed = 10;
+    [TooltipAttribute("尖刺障碍物的上升高度")]
+    [SerializeField]
+    private float m_NiddleUpHeight = 0.3f;
+    [TooltipAttribute("尖刺障碍物的隐藏时间")]
+    [SerializeField]
+    private float m_NiddleHideTime = 2;
+    #endregion
+
+    #region 关卡数值
+    [HeaderAttribute("关卡数值")]
+    [TooltipAttribute("关卡的挑战关的间隔次数")]
+    [SerializeField]
+    private int m_ChallengeLevel = 5;
+    [TooltipAttribute("连击奖励次数")]
+    [SerializeField]
+    private int m_PerfectCombo = 3;
+    [TooltipAttribute("完美连击达成，影响的平台个数")]
+    [SerializeField]
+    private int m_PerfectEffectNum = 3;
+
+    [TooltipAttribute("关卡的初始层数")]
+    [SerializeField]
+    private int m_LevelNum = 10;
+    [TooltipAttribute("关卡的递增层数")]
+    [SerializeField]
+    private int m_LevelAddNum = 1;
+    [TooltipAttribute("关卡的最大层数")]
+    [SerializeField]
+    private int m_LevelMaxNum = 30;
+
+    [TooltipAttribute("关卡平台间的间隔")]
+    [SerializeField]
+    private float m_LevelDistance = 0.3f;
+    #endregion
+
+    #region 世界环境数值
+    [HeaderAttribute("世界数值")]
+    public float mainCameraPosition = 3.2f;
+
+    [SerializeField]
+    private float m_TimeScale = 1.2f;
+    [SerializeField]
+    private float m_RotateSpeed = 0.3f;
+    [SerializeField]
+    private float m_RotateMaxSpeed = 15;
+    #endregion
+
+    #region 特效数值
+    [HeaderAttribute("特效数值")]
+    [TooltipAttribute("移除平台扩张动画的缩放速度")]
+    [SerializeField]
+    private float m_REScaleSpeed = 2;
+    [TooltipAttribute("移除平台扩张动画的alpha减淡速度")]
+    [SerializeField]
+    private float m_REAlphaSpeed = 2;
+    [TooltipAttribute("掉落的平台的力度")]
+    [SerializeField]
+    private float m_REDropForce = 2.3f;
+
+    [TooltipAttribute("平台完美触发点的缩放动画的大小值")]
+    [SerializeField]
+    private Property_MinMax m_REPerfectSAMMValue = new Property_MinMax(0.49f, 0.7f);
+    #endregion
+
+    [HeaderAttribute("平台数值")]
+    [SerializeField]
+    private Material m_PlatNormalMat;
+    [SerializeField]
+    private Material m_PlatPassMat;
+    [SerializeField]
+    private Material[] m_NiddlesMat;
+
+    [TooltipAttribute("关卡的颜色")]
+    [SerializeField]
+    private Property_LevelColor[] m_LevelColors;
+
+    [TooltipAttribute("关卡的颜色")]
+    [SerializeField]
+    private Property_LevelColorSpecial[] m_LevelColorsSpecial;
+
+    [TooltipAttribute("深色关卡的颜色")]
+    [SerializeField]
+    private Property_LevelColorDark m_LevelColorDark;
+
+    [TooltipAttribute("特殊关卡的背景")]
+    [SerializeField]
+    private UnityEngine.UI.Image m_SpecialBg;
+    [TooltipAttribute("特殊关卡的背景")]
+    [SerializeField]
+    private UnityEngine.UI.Image m_ScreenBg;
+    [TooltipAttribute("特殊关卡的背景id")]
+    [SerializeField]
+    private int m_SpecialBgId;
+
+    private StickDetailProperty[] m_StickDetails;
+    private SpeedDetailProperty[] m_LevelSpeeds;
+
+    private int m_MaxDifficult = 0;
+
+    /// <summary>
+    /// 底部的去广告项目id
+    /// </summary>
+    public string noAdsId { get { return Value_NoAdsID; } }
+    public int perfectCombo { get { return m_PerfectCombo; } }
+    public float timeScale { get { return m_TimeScale; } }
+    public float worldRotateSpeed { get { return m_RotateSpeed; } }
+    public float worldRotateMaxSpeed { get { return m_RotateMaxSpeed; } }
+    public float ballJumpForce { get { return m_BallJumpForce; } }
+    public float platHeight { get { return m_PlatHeight; } }
+    public float removeEffectScaleSpeed { get { return m_REScaleSpeed; } }
+    public float removeEffectAlphaSpeed { get { return m_REAlphaSpeed; } }
+    public float removeEffectDropForce { get { return m_REDropForce; } }
+    public Property_LevelColor[] levelColors { get { return m_LevelColors; } }
+    public Property_LevelColorSpecial[] levelColorsSpecial { get { return m_LevelColorsSpecial; } }
+    public Property_LevelColorDark levelColorDark { get { return m_LevelColorDark; } }
+    public UnityEngine.UI.Image specialBg { get { return m_SpecialBg; } set { m_SpecialBg = value; } }
+    public UnityEngine.UI.Image screenBg { get { return m_ScreenBg; } set { m_ScreenBg = value; } }
+    public int specialBgId { get { return m_SpecialBgId; } set { m_SpecialBgId = value; } }
+    public Vector3 ballCorePosition { get { return m_BallCorePosition; } }
+    public int levelNum { get { return m_LevelNum; } }
+    public int levelMaxNum { get { return m_LevelMaxNum; } }
+    public int levelAddNum { get { return m_LevelAddNum; } }
+    public float perfectScale { get { return m_PerfectScale; } }
+    public Property_MinMax prefectScaleActionMinMaxValue { get { return m_REPerfectSAMMValue; } }
+    public int perfectEffectNum { get { return m_PerfectEffectNum; } }
+    public Material matPlatNormal { get { return m_PlatNormalMat; } }
+    public Material[] matNiddle { get { return m_NiddlesMat; } }
+    public Material matPlatPass { get { return m_PlatPassMat; } }
+    public float blockNiddleUpSpeed { get { return m_NiddleUpSpeed; } }
+    public float blockNiddleHideTime { get { return m_NiddleHideTime; } }
+    public float levelDistance { get { return m_LevelDistance; } }
+    public float ballMaxSpeed { get { return m_BallMaxSpeed; } }
+    public int challengeLevel { get { return m_ChallengeLevel; } }
+    public float niddleUpHeight { get { return m_NiddleUpHeight; } }
+
+    public float blockStickRotateSpeed { get { return StickRotateSpeed(StickType.two); } }
+
+    public float blockSmallStickRotateSpeed { get { return StickRotateSpeed(StickType.one); } }
+
+    public float blockOneStickRotateSpeed { get { return StickRotateSpeed(StickType.oneAndMove); } }
+
+    private void Start()
+    {
+        Time.timeScale = m_TimeScale;
+    }
+
+    /// <summary>
+    /// Speed for the current level, taken from the first band whose maxLevel reaches it, or the
+    /// last band when the level is past all of them. Bands are assumed sorted by maxLevel.
+    /// </summary>
+    public float LevelSpeed()
+    {
+        int level = G.level;
+        // With no bands loaded, the base time scale is returned unclamped.
+        float speed = m_TimeScale;
+        if (m_LevelSpeeds != null)
+        {
+            SpeedDetailProperty p = null;
+            int i;
+            int n = m_LevelSpeeds.Length;
+            if (n > 0)
+            {
+                for (i = 0; i < n; i++)
+                {
+                    SpeedDetailProperty t = m_LevelSpeeds[i];
+                    if (t.maxLevel >= level)
+                    {
+                        p = t;
+                        break;
+                    }
+                }
+                if (p == null)
+                {
+                    p = m_LevelSpeeds[n - 1];
+                }
+                if (p != null)
+                {
+                    if (level >= p.maxLevel)
+                    {
+                        speed = p.maxSpeed;
+                    }
+                    else if (level <= p.minLevel)
+                    {
+                        speed = p.minSpeed;
+                    }
+                    else
+                    {
+                        // Linear step per level, e.g. minLevel 1, maxLevel 11, speeds 2 to 3 gives
+                        // 0.1 per level, so level 6 gives 2.5.
+                        int num = p.maxLevel - p.minLevel;
+                        num = Mathf.Clamp(num, 1, 100);
+                        // Abs means a band with maxSpeed below minSpeed still rises from minSpeed.
+                        float num1 = Mathf.Abs(p.maxSpeed - p.minSpeed) / num;
+                        num1 = Mathf.Clamp(num1, 0f, 5f);
+                        speed = p.minSpeed + num1 * (level - p.minLevel);
+                    }
+                    // Every band result is held in 1.4 to 5, whatever the JSON says.
+                    speed = Mathf.Clamp(speed, 1.4f, 5f);
+                }
+            }
+        }
+        return speed;
+    }
+
+    #region 解锁
+    /// <summary>
+    /// 解锁尖刺的关卡
+    /// </summary>
+    public int unlockNiddleLevel { get; private set; }
+
+    /// <summary>
+    /// 解锁一块棍子的关卡
+    /// </summary>
+    public int unlockStickOneAndMoveLevel { get; private set; }
+
+    /// <summary>
+    /// 解锁一块小棍子的关卡
+    /// </summary>
+    public int unlockStickOneLevel { get; private set; }
+
+    /// <summary>
+    /// 解锁2块棍子的关卡
+    /// </summary>
+    public int unlockStickTwoLevel { get; private set; }
+
+    /// <summary>
+    /// 解锁挡板障碍物的关卡
+    /// </summary>
+    public int unlockBaffleLevel { get; private set; }
+
+    /// <summary>
+    /// 解锁锁住关卡的关卡
+    /// </summary>
+    public int unlockPlatLockLevel { get; private set; }
+    #endregion
+
+
+    #region 平台阻挡数据
+    public Dictionary<string, BlockDetail> platDetails { get; private set; }
+    /// <summary>
+    /// Picks a random platform layout that has data at this difficulty, removing candidates that
+    /// lack it until one fits; with none found it retries at difficulty 0.
+    /// </summary>
+    public PlatBlocks GetPlatBlocks(int difficult)
+    {
+        // Difficulty above the highest level seen in the JSON is clamped to it.
+        difficult = Mathf.Clamp(difficult, 0, m_MaxDifficult);
+        PlatBlocks blocks = new PlatBlocks();
+        List<PlatID> platIds = new List<PlatID>();
+        PlatID[] allIds = new PlatID[] { PlatID.t10_1_0, PlatID.t10_2_180, PlatID.t10_2_80, PlatID.t20_1_0, PlatID.t20_2_180, PlatID.t20_2_80, PlatID.t30_1_0 };
+        int num = allIds.Length;
+        for (int k = 0; k < num; k++)
+        {
+            platIds.Add(allIds[k]);
+        }
+        int idx = UnityEngine.Random.Range(0, num);
+        PlatID pId = platIds[idx];
+        // Key format must match ReadFromJson: numeric id, a bar, then the level.
+        string key = (uint)pId + "|" + difficult;
+        while (!platDetails.ContainsKey(key) && num > 0)
+        {
+            platIds.RemoveAt(idx);
+            num--;
+            if (num <= 0)
+                break;
+            idx = UnityEngine.Random.Range(0, num);
+            pId = platIds[idx];
+            key = (uint)pId + "|" + difficult;
+        }
+        if(num <= 0 && !platDetails.ContainsKey(key))
+        {
+            // If difficulty 0 also has no entry for any id this recursion never ends, so the data
+            // must hold at least one level-0 layout.
+            return GetPlatBlocks(0);
+        }
+        BlockDetail detail = platDetails[key];
+        blocks.id = pId;
+        // One of the entry's variants is chosen at random; an empty propertys array would throw
+        // here.
+        blocks.blocks = detail.propertys[UnityEngine.Random.Range(0, detail.propertys.Length)].blocks;
+
+
+        return blocks;
+    }
+    #endregion
+    /// <summary>
+    /// Must run before GetPlatBlocks, which reads platDetails without a null check.
+    /// </summary>
+    public void ReadFromJson()
+    {
+        if (platJson != null)
+        {
+            platDetails = new Dictionary<string, BlockDetail>();
+            int i = 0, c = platJson.Length;
+            for (; i < c; i++)
+            {
+                BlockDetail detail = JsonUtility.FromJson<BlockDetail>(platJson[i].text);
+                if(m_MaxDifficult < detail.level)
+                {
+                    m_MaxDifficult = detail.level;
+                }
+                // A later file with the same id and level replaces the earlier one.
+                string key = (uint)detail.id + "|" + detail.level;
+                if (platDetails.ContainsKey(key))
+                {
+                    platDetails[key] = detail;
+                }
+                else
+                {
+                    platDetails.Add(key, detail);
+                }
+            }
+        }
+        if (settingJson != null)
+        {
+            WorldProperty worldP = JsonUtility.FromJson<WorldProperty>(settingJson.text);
+            m_BallMaxSpeed = worldP.ballJumpMaxSpeed;
+            m_BallCorePosition = new Vector3(m_BallCorePosition.x, worldP.ballStartPosition, m_BallCorePosition.z);
+            m_NiddleUpSpeed = worldP.niddleUpSpeed;
+            m_NiddleUpHeight = worldP.niddleUpHeight;
+            m_NiddleHideTime = worldP.niddleWaitTime;
+            m_PerfectCombo = worldP.perfectCombo;
+            m_PerfectEffectNum = worldP.comboHits;
+            m_LevelNum = worldP.platMinNums;
+            m_LevelMaxNum = worldP.platMaxNums;
+            m_LevelAddNum = worldP.platAddNum;
+            m_RotateSpeed = worldP.platRotateSpeed;
+            m_StickDetails = worldP.stickDetails;
+            m_LevelSpeeds = worldP.levelSpeeds;
+            unlockNiddleLevel = worldP.blockNiddleLv;
+            unlockStickOneAndMoveLevel = worldP.blockOneAndMoveLv;
+            unlockStickOneLevel = worldP.blockOneLv;
+            unlockStickTwoLevel = worldP.blockTwoLv;
+            unlockBaffleLevel = worldP.blockBaffleLv;
+            unlockPlatLockLevel = worldP.blockUnlockLv;
+        }
+        
+    }
+
+    /// <summary>
+    /// Fallback speeds when no stick bands are loaded; one and two both use m_BSRSSpeed here.
+    /// </summary>
+    private float StickRotateDefaultSpeed(StickType type)
+    {
+        float t = 40;
+        switch (type)
+        {
+            case StickType.one:
+                t = m_BSRSSpeed;
+                break;
+            case StickType.oneAndMove:
+                t = m_BSROSpeed;
+                break;
+            case StickType.two:
+                t = m_BSRSpeed;
+                break;
+        }
+        return t;
+    }
+
+    /// <summary>
+    /// Same band lookup as LevelSpeed, keyed on maxLevel, but the chosen band's speed is used
+    /// directly with no interpolation.
+    /// </summary>
+    private float StickRotateSpeed(StickType type)
+    {
+        int level = G.level;
+        float speed = 40;
+        if (m_StickDetails != null)
+        {
+            StickDetailProperty p = null;
+            int i;
+            int n = m_StickDetails.Length;
+            if (n > 0)
+            {
+                for (i = 0; i < n; i ++)
+                {
+                    StickDetailProperty t = m_StickDetails[i];
+                    if (t.maxLevel >= level)
+                    {
+                        p = t;
+                        break;
+                    }
+                }
+                if (p == null)
+                {
+                    p = m_StickDetails[n - 1];
+                }
+                if (p != null)
+                {
+                    switch (type)
+                    {
+                        case StickType.one:
+                            speed = p.oneSpeed;
+                            break;
+                        case StickType.oneAndMove:
+                            speed = p.oneAndMoveSpeed;
+                            break;
+                        case StickType.two:
+                            speed = p.twoSpeed;
+                            break;
+                    }
+                }
+            }
+            else
+            {
+                speed = StickRotateDefaultSpeed(type);
+            }
+        }
+        else
+        {
+            speed = StickRotateDefaultSpeed(type);
+        }
+
+        return speed;
+    }
+
+    [HideInInspector]
+    public readonly int splitDegree = 15;
+}
