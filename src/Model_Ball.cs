@@ -292,7 +292,7 @@ public class Model_Ball : MonoBehaviour
         m_Bomb.Show(m_Color);
     }
 
-    public void Jump(bool onlyJump, bool isSuperJump = false)
+    public void Jump(bool onlyJump = true, bool isSuperJump = false)
     {
         // Velocity is zeroed before the force is applied, so every bounce reaches the same height
         // whatever the fall speed was.

@@ -471,7 +471,7 @@ public class Model_Plat : MonoBehaviour
             .SetEase(Ease.OutCirc);
     }
 
-    public void ShowBlock(float delayTime)
+    public void ShowBlock(float delayTime = 0)
     {
         if (m_ID == PlatID.tEnd) return;
         // A delay of 0 places blocks in the same frame.
@@ -555,7 +555,7 @@ public class Model_Plat : MonoBehaviour
     /// Makes the pass parts solid or passable. Egg-mode parity is the reverse of LockPassPlat: even
     /// depths are white here. Colours are changed only when showing.
     /// </summary>
-    public void ShowOnlyZeroDegreePassPlat(bool isShow)
+    public void ShowOnlyZeroDegreePassPlat(bool isShow = true)
     {
         if (m_PassParts == null) return;
         for (int i = m_PassParts.Length - 1; i >= 0; i--)

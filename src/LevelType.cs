@@ -1,0 +1,7 @@
+/// <summary>
+/// Kind of level the background is drawn for. InitData always passes nil.
+/// </summary>
+public enum LevelType
+{
+    nil
+}
