@@ -337,7 +337,7 @@ namespace UnityEngine
                 foreach (var item in list) nl.Add(CopyValue(item, vt.GetGenericArguments()[0], map));
                 return nl;
             }
-            if (vt.IsSerializable)
+            if ((vt.Attributes & TypeAttributes.Serializable) != 0)
             {
                 var n = Activator.CreateInstance(vt, true);
                 CopyFields(value, n, vt, map);

@@ -64,6 +64,11 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return Scene.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+        }
+
         public static Object FindObjectOfType(Type type)
         {
             foreach (var go in Scene.Live())
@@ -335,7 +340,8 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                // As in Unity, a script's exception is logged and the frame goes on.
+                Debug.LogError(e.InnerException);
             }
         }
     }
