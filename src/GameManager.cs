@@ -45,8 +45,8 @@ public class GameManager : MSingletonComponent<GameManager>
         set
         {
             // m_Degree starts as NaN. NaN never equals a value, so the first assignment always
-            // applies. Assigning exactly 360 is ignored.
-            if (m_Degree == value || value == 360)
+            // applies.
+            if (m_Degree == value)
             {
                 return;
             }
