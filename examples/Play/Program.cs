@@ -89,8 +89,21 @@ static class Program
         if (manager == null) return;
         var ball = Model_Ball.Instance;
         Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-            "level {0} | score {1} | best {2} | depth {3} | angle {4:0.#} | ball y {5}",
+            "level {0} | score {1} | best {2} | depth {3} | angle {4:0.#} | ball y {5} | plat turn {6}",
             G.level + 1, G.score, G.bestScore, MainLogic.GetInstance().currentDeep, manager.worldDegree,
-            ball == null ? "-" : ball.transform.position.y.ToString("0.00", CultureInfo.InvariantCulture)));
+            ball == null ? "-" : ball.transform.position.y.ToString("0.00", CultureInfo.InvariantCulture), PlatTurn()));
+        var effects = Camera.main.gameObject.GetComponents<Behaviour>().Where(e => e.enabled && e.GetType().Namespace == "Colorful");
+        Console.WriteLine("camera effects: " + string.Join(", ", effects.Select(e => e.GetType().Name)));
+    }
+
+    /// <summary>
+    /// Where the current plat stands as seen from the ball: its slot 0 (the perfect marker's gap) lies that many
+    /// degrees off, -180..180; a drag of dx pixels turns it by -dx × 360 / Screen.width × worldRotateSpeed.
+    /// </summary>
+    static string PlatTurn()
+    {
+        var logic = MainLogic.GetInstance();
+        var plat = logic.plats == null ? null : logic.plats[logic.currentDeep];
+        return plat == null ? "-" : ((plat.transform.eulerAngles.y + 540) % 360 - 180).ToString("0.#", CultureInfo.InvariantCulture);
     }
 }
