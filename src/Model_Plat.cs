@@ -324,8 +324,8 @@ public class Model_Plat : MonoBehaviour
    
     /// <summary>
     /// Marks the new slot 2 (fixed) or 3 (moving) and frees the old slot to 1. This swaps in a new
-    /// array, and CheckDiffcult reads putAbled per index, so slots after the current one are seen
-    /// with their new values.
+    /// array, so later edge checks see the moved block, while CheckDiffcult's loop keeps reading
+    /// the array it started with and does not place the moved block a second time.
     /// </summary>
     private void RebuildPutAbleList(int offset,bool isMove,int coreIndex)
     {
@@ -377,6 +377,7 @@ public class Model_Plat : MonoBehaviour
         if (deep <= 0 || isEndPlat) return;
 
         int total = putAbled.Length;
+        int[] blocks = putAbled;
 
         int angle = 0;
         int maxIndex = -1;
@@ -395,7 +396,7 @@ public class Model_Plat : MonoBehaviour
           
             angle = -1*i*15;
 
-            switch (putAbled[i])
+            switch (blocks[i])
             {
                 case 2:
                     CreateNiddleBlock(minIndex, maxIndex,i, false, angle);
