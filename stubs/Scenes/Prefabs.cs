@@ -189,7 +189,7 @@ static class Prefabs
         foreach (LanguageType type in System.Enum.GetValues(typeof(LanguageType)))
         {
             if (type == LanguageType.Nil) continue;
-            fonts.Add(new LanguageMananger.LanguageFont { type = type, font = font });
+            fonts.Add(new LanguageMananger.LanguageFont { type = type, font = new Font { name = type + " font" } });
         }
         go.AddComponent<LanguageMananger>().Set("m_Fonts", fonts.ToArray());
         return go;
