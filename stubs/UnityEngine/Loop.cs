@@ -38,6 +38,7 @@ namespace UnityEngine
                 Time.unscaledDeltaTime = seconds;
                 Time.unscaledTime += seconds;
                 var scaled = seconds * Time.timeScale;
+                Time.time += scaled;
                 RunStarts();
                 s_FixedAccumulator += scaled;
                 while (s_FixedAccumulator >= Time.fixedDeltaTime - 1e-6f)
@@ -48,7 +49,6 @@ namespace UnityEngine
                     Physics.Step(Time.fixedDeltaTime);
                 }
                 Time.deltaTime = scaled;
-                Time.time += scaled;
                 RunStarts();
                 foreach (var b in Scene.Running()) Messages.Send(b, "Update");
                 foreach (var b in Scene.Behaviours().ToList())
