@@ -17,7 +17,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static int frameCount { get; internal set; }
     }
 
     public static class PlayerLoop
@@ -34,7 +33,6 @@ namespace UnityEngine
             s_InFrame = true;
             try
             {
-                Time.frameCount++;
                 Time.unscaledDeltaTime = seconds;
                 Time.unscaledTime += seconds;
                 var scaled = seconds * Time.timeScale;

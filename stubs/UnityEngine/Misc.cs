@@ -101,7 +101,6 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out var v) ? v.GetInt32() : defaultValue; }
         public static void SetInt(string key, int value) { Values[key] = JsonSerializer.SerializeToElement(value); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
         public static void Save()
         {

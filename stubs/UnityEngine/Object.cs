@@ -125,8 +125,6 @@ namespace UnityEngine
             }
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value) return;
@@ -247,8 +245,6 @@ namespace UnityEngine
             foreach (var r in m_Routines) r.done = true;
             m_Routines.Clear();
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

@@ -87,12 +87,9 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
-
     public class Rigidbody : Component
     {
         public float mass = 1;
-        public bool useGravity = true;
         [SerializeField] private bool m_IsKinematic;
         private Vector3 m_Velocity;
         private Vector3 m_Force;
@@ -112,14 +109,10 @@ namespace UnityEngine
         }
 
         /// <summary>Applied over the next physics step.</summary>
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-
-        public void AddForce(Vector3 force, ForceMode mode)
+        public void AddForce(Vector3 force)
         {
             m_Sleeping = false;
-            if (mode == ForceMode.Impulse) m_Velocity += force / mass;
-            else if (mode == ForceMode.VelocityChange) m_Velocity += force;
-            else m_Force += mode == ForceMode.Acceleration ? force * mass : force;
+            m_Force += force;
         }
 
         public void Sleep()
@@ -135,7 +128,7 @@ namespace UnityEngine
         internal void Step(float dt)
         {
             if (m_IsKinematic || m_Sleeping || !gameObject.activeInHierarchy) return;
-            if (useGravity) m_Velocity += Physics.gravity * dt;
+            m_Velocity += Physics.gravity * dt;
             m_Velocity += m_Force / mass * dt;
             m_Force = Vector3.zero;
             var pos = transform.position;
