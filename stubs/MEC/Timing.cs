@@ -1,4 +1,4 @@
-// Stands in for MEC (More Effective Coroutines): coroutines of IEnumerator<float> on an own scaled-time clock, advanced from the engine stand-in's loop.
+// Stands in for MEC (More Effective Coroutines): coroutines of IEnumerator<float> on scaled time (Time.time), advanced from the engine stand-in's loop.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,18 +15,14 @@ namespace MEC
         }
 
         private static readonly List<Routine> m_Routines = new List<Routine>();
-        // Scaled seconds since first use, moved on by Time.deltaTime once per frame.
-        private static float m_Now;
-        private static float m_LastFrameAt;
 
         static Timing()
         {
-            m_LastFrameAt = Time.realtimeSinceStartup;
             PlayerLoop.onFrame += Update;
         }
 
         /// <summary>
-        /// Runs the first step at once; each yielded value is the moment (on this clock) to go on.
+        /// Runs the first step at once; each yielded value is the moment (in Time.time) to go on.
         /// </summary>
         public static void RunCoroutine(IEnumerator<float> coroutine)
         {
@@ -38,29 +34,18 @@ namespace MEC
 
         public static float WaitForSeconds(float waitTime)
         {
-            return Now() + waitTime;
-        }
-
-        private static float Now()
-        {
-            // The clock moves at the first use in a frame, so code in Update already sees this frame's time.
-            if (Time.realtimeSinceStartup != m_LastFrameAt)
-            {
-                m_LastFrameAt = Time.realtimeSinceStartup;
-                m_Now += Time.deltaTime;
-            }
-            return m_Now;
+            return Time.time + waitTime;
         }
 
         private static void Update()
         {
-            float now = Now();
+            float now = Time.time;
             Routine[] routines = m_Routines.ToArray();
             for (int i = 0; i < routines.Length; i++)
             {
                 Routine routine = routines[i];
                 // A routine goes on at most once a frame, never in the frame it last ran; a hair short of the moment (float sums of frame times) counts as due.
-                if (!routine.isDone && routine.resumeAt <= now + 0.0001f && routine.lastStepAt != m_LastFrameAt)
+                if (!routine.isDone && routine.resumeAt <= now + 0.0001f && routine.lastStepAt != Time.realtimeSinceStartup)
                 {
                     Step(routine);
                 }
@@ -70,8 +55,7 @@ namespace MEC
 
         private static void Step(Routine routine)
         {
-            Now();
-            routine.lastStepAt = m_LastFrameAt;
+            routine.lastStepAt = Time.realtimeSinceStartup;
             routine.isDone = true;
             if (routine.body.MoveNext())
             {

@@ -54,8 +54,6 @@ namespace UnityEngine
             else obj.m_Destroyed = true;
         }
 
-        public static void Destroy(Object obj, float t) { Destroy(obj); }
-
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target is Component c ? c.gameObject : target as GameObject;
