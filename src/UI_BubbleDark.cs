@@ -1,24 +1,6 @@
-using MPlug;
-using UnityEngine;
-
 /// <summary>
 /// Bubbles of the dark levels. MainLogic shows it on dark levels and hides it otherwise.
-/// Its Model_Bubble children rise while it is shown.
 /// </summary>
-public class UI_BubbleDark : MSingletonComponent<UI_BubbleDark>
+public class UI_BubbleDark : UI_Bubbles<UI_BubbleDark>
 {
-    [SerializeField]
-    private Model_Bubble[] m_Bubbles;
-
-    /// <summary>
-    /// Model_Bubble.Update needs Init first; OnEnable runs before their next Update.
-    /// </summary>
-    private void OnEnable()
-    {
-        if (m_Bubbles == null) return;
-        for (int i = 0; i < m_Bubbles.Length; i++)
-        {
-            m_Bubbles[i].Init();
-        }
-    }
 }

@@ -1,24 +1,6 @@
-using MPlug;
-using UnityEngine;
-
 /// <summary>
 /// Bubbles of the egg levels. MainLogic shows it in egg mode and hides it otherwise.
-/// Its Model_Bubble children rise while it is shown.
 /// </summary>
-public class UI_BubbleWater : MSingletonComponent<UI_BubbleWater>
+public class UI_BubbleWater : UI_Bubbles<UI_BubbleWater>
 {
-    [SerializeField]
-    private Model_Bubble[] m_Bubbles;
-
-    /// <summary>
-    /// Model_Bubble.Update needs Init first; OnEnable runs before their next Update.
-    /// </summary>
-    private void OnEnable()
-    {
-        if (m_Bubbles == null) return;
-        for (int i = 0; i < m_Bubbles.Length; i++)
-        {
-            m_Bubbles[i].Init();
-        }
-    }
 }
