@@ -197,14 +197,10 @@ public class LanguageTests
         }
     }
 
-    /// <summary>Passes plat after plat on its slot 0 until the win panel opens.</summary>
+    /// <summary>Plays the level out until the win panel opens.</summary>
     static Panel_Win PlayToTheFinish()
     {
-        for (int i = 0; i < 40 && Object.FindObjectOfType<Panel_Win>() == null; i++)
-        {
-            Play.Drag(Play.DragToSlot(0));
-            Play.Run(0.8f);
-        }
+        Play.ToTheFinish();
         var win = Object.FindObjectOfType<Panel_Win>();
         Assert.NotNull(win);
         return win;

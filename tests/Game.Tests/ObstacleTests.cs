@@ -32,17 +32,12 @@ public class ObstacleTests
     }
 
     // A drag in steps of 14 degrees, the most a step turns whole, so it ends before the ball comes down.
-    static void Turn(float dx)
-    {
-        int n = Mathf.CeilToInt(Mathf.Abs(dx) / 140);
-        for (int i = 0; i <= n; i++) Play.Press(Screen.width / 2f + dx * i / n);
-        Play.Release();
-    }
+    const float Turn = 140;
 
     static Model_Plat PassOnto(MainLogic logic, int[] layout = null, int window = 5)
     {
         var plat = Arrange(logic, 1, layout, window);
-        Turn(Play.DragToSlot(0));
+        Play.Drag(Play.DragToSlot(0), Turn);
         Play.Until(() => logic.currentDeep == 1, 5);
         return plat;
     }
@@ -193,7 +188,7 @@ public class ObstacleTests
         Assert.True(logic.ball.transform.position.y > y, "the ball jumps");
         Play.Run(0.5f);
         Assert.False(G.isGameOver);
-        Turn(Play.DragToSlot(0));
+        Play.Drag(Play.DragToSlot(0), Turn);
         Assert.NotEqual(world, GameManager.Instance.worldDegree);
 
         Play.Until(() => logic.currentDeep == 2, 5);

@@ -160,6 +160,9 @@ public class PassTests
         Assert.Equal(logic.plats[1].transform.position.y + ValueManager.Instance.platHeight + 0.2f, ball.position.y, 2);
     }
 
+    /// <summary>A quick swipe: steps of 120 px (12 degrees) so half a turn fits in one bounce.</summary>
+    const float Swipe = 120;
+
     static bool Heard(string sound)
     {
         return AudioController.calls.Contains("AudioController.Play(" + sound + ")");
@@ -176,16 +179,6 @@ public class PassTests
         return (t.eulerAngles.y + 540) % 360 - 180;
     }
 
-    /// <summary>A quick swipe: steps of 120 px (12 degrees, under worldRotateMaxSpeed) so half a turn fits in one bounce.</summary>
-    static void Swipe(float dx)
-    {
-        float x = Screen.width / 2f;
-        Play.Press(x);
-        int steps = Mathf.CeilToInt(Mathf.Abs(dx) / 120f);
-        for (int i = 1; i <= steps; i++) Play.Press(x + dx * i / steps);
-        Play.Release();
-    }
-
     /// <summary>
     /// Level 0 (no blocks): waits for a bounce on the current plat, swipes the slot under the ball before it lands
     /// again and waits for the pass; then, unless told not to, turns a solid sector of the next plat under the
@@ -197,7 +190,7 @@ public class PassTests
         int deep = logic.currentDeep;
         AudioController.calls.Clear();
         Play.Until(() => Heard("HitPlat"), 3);
-        Swipe(Play.DragToSlot(slot));
+        Play.Drag(Play.DragToSlot(slot), Swipe);
         Play.Until(() => logic.currentDeep == deep + 1, 3);
         if (!keepSolidBelow) return;
         var next = logic.plats[logic.currentDeep].putAbled;
@@ -208,7 +201,7 @@ public class PassTests
             {
                 if (next[(s + 23) % 24] == 1 && next[s] == 1 && next[(s + 1) % 24] == 1)
                 {
-                    if (k > 0) Swipe(Play.DragToSlot(s));
+                    if (k > 0) Play.Drag(Play.DragToSlot(s), Swipe);
                     return;
                 }
             }

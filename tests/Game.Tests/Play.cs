@@ -75,14 +75,31 @@ static class Play
         PlayerLoop.Frame(Frame);
     }
 
-    /// <summary>A drag from the middle of the screen, dx pixels, in steps small enough to be taken whole.</summary>
-    public static void Drag(float dx)
+    /// <summary>
+    /// A drag from the middle of the screen, dx pixels, one frame a step; steps up to 150 px (15 degrees,
+    /// worldRotateMaxSpeed) are taken whole, larger ones quicken a drag so it ends within a bounce.
+    /// </summary>
+    public static void Drag(float dx, float step = 20)
     {
         float x = Screen.width / 2f;
         Press(x);
-        int steps = Mathf.CeilToInt(Mathf.Abs(dx) / 20f);
+        int steps = Mathf.CeilToInt(Mathf.Abs(dx) / step);
         for (int i = 1; i <= steps; i++) Press(x + dx * i / steps);
         Release();
+    }
+
+    /// <summary>Plays the level out on level 0's plats, whose slot 0 is a gap, dragged under the ball plat after plat.</summary>
+    public static void ToTheFinish()
+    {
+        var logic = MainLogic.GetInstance();
+        float start = Time.unscaledTime;
+        while (!G.isGameOver)
+        {
+            int deep = logic.currentDeep;
+            Assert.True(Time.unscaledTime - start < 30, "the level was not finished");
+            Drag(DragToSlot(0));
+            for (float t = 0; t < 3 && logic.currentDeep == deep && !G.isGameOver; t += Frame) PlayerLoop.Frame(Frame);
+        }
     }
 
     /// <summary>The drag that brings slot i of the current plat under the ball (slot i lies at world yaw 0).</summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 public class WinTests
 {
-    /// <summary>Plays level 0 (the shortest) from the start: each plat's slot 0 is a gap, dragged under the ball.</summary>
+    /// <summary>Plays level 0 (the shortest) from the start to its finish.</summary>
     static MainLogic WinFirstLevel()
     {
         Random.InitState(9);
@@ -13,14 +13,7 @@ public class WinTests
         UmengSDK.calls.Clear();
         AndroidManager.calls.Clear();
         AudioController.calls.Clear();
-        float start = Time.unscaledTime;
-        while (!G.isGameOver)
-        {
-            int deep = logic.currentDeep;
-            Assert.True(Time.unscaledTime - start < 30, "the level was not finished");
-            Play.Drag(Play.DragToSlot(0));
-            for (float t = 0; t < 3 && logic.currentDeep == deep && !G.isGameOver; t += Play.Frame) PlayerLoop.Frame(Play.Frame);
-        }
+        Play.ToTheFinish();
         return logic;
     }
 
