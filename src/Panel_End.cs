@@ -19,6 +19,8 @@ public class Panel_End : Panel_Core
         var logic = MainLogic.GetInstance();
         m_CompleteText.text = Mathf.FloorToInt(100f * logic.currentDeep / Mathf.Max(1, logic.plats.Length - 1)) + "%";
         m_TryAgainButton.onClick.AddListener(OnTryAgain);
+        G.HideButton();
+        G.ShowNoAdsObj();
     }
 
     private void OnTryAgain()

@@ -23,11 +23,14 @@ public class Panel_Fail : Panel_Core
         m_CompleteText.text = Mathf.FloorToInt(100f * logic.currentDeep / Mathf.Max(1, logic.plats.Length - 1)) + "%";
         m_ReviveButton.onClick.AddListener(OnRevive);
         m_ReplayButton.onClick.AddListener(OnReplay);
+        G.HideButton();
+        G.ShowNoAdsObj();
     }
 
     private void OnRevive()
     {
         G.reviveTimes--;
+        G.HideBottomAds();
         MainLogic.GetInstance().Revive();
         panel.Hide();
     }

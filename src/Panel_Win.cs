@@ -25,6 +25,8 @@ public class Panel_Win : Panel_Core
         m_ScoreText.text = G.score.ToString();
         m_BestText.text = G.bestScore.ToString();
         m_NextButton.onClick.AddListener(OnNext);
+        G.HideButton();
+        G.ShowNoAdsObj();
     }
 
     private void OnNext()

@@ -78,13 +78,15 @@ static class Program
         }
     }
 
-    /// <summary>Open panels, the active labels, then the game's state.</summary>
+    /// <summary>Open panels, the active labels and buttons (and the no-ads bar when shown), then the game's state.</summary>
     static void Show()
     {
         var panels = Object.FindObjectsOfType<MPlug.Panel_Core>();
         var labels = Object.FindObjectsOfType<Text>().Select(t => t.name + " \"" + t.text + "\"");
         Console.WriteLine("panels: " + string.Join(", ", panels.Select(p => p.name)));
         Console.WriteLine("labels: " + string.Join(", ", labels));
+        var buttons = Object.FindObjectsOfType<MPlug.Button>().Where(b => b.isActiveAndEnabled).Select(b => b.name);
+        Console.WriteLine("buttons: " + string.Join(", ", buttons) + (Object.FindObjectOfType<UI_FollowPanelNoAds>() != null ? " | no-ads bar" : ""));
         var manager = Object.FindObjectOfType<GameManager>();
         if (manager == null) return;
         var ball = Model_Ball.Instance;

@@ -103,55 +103,87 @@ public class LanguageTests
         Assert.Equal(LanguageShop.Instance.languageDetail.Select(d => d.type), Panel_Language.instance.GetComponentsInChildren<Model_Language>().Select(r => r.m_LanguageType));
         AssertTick(2, ticks);
 
-        Play.Click("Language_French");
-        Assert.Equal(LanguageType.French, LanguageMananger.currentLanguage);
-        AssertTick(5, ticks);
-        Assert.Null(Object.FindObjectOfType<Panel_Language>());
-        AssertLabel("prochaine", LanguageType.French, Label(Open<Panel_Win>("Panel_Win"), "NextButton/NextButtonText"));
-        ticks = OpenLanguagePanel();
-        AssertTick(5, ticks);
-
         Play.Click("Language_Filipino");
         Assert.Equal(LanguageType.English, LanguageMananger.currentLanguage);
         AssertTick(7, ticks);
+        Assert.Null(Object.FindObjectOfType<Panel_Language>());
         AssertTick(0, OpenLanguagePanel());
 
         Panel_Language.instance.panel.Hide();
         LanguageMananger.currentLanguage = LanguageType.Japanese;
-        AssertTick(0, OpenLanguagePanel());
+        ticks = OpenLanguagePanel();
+        AssertTick(0, ticks);
+
+        // Last, as the win panel hides the language button.
+        Play.Click("Language_French");
+        Assert.Equal(LanguageType.French, LanguageMananger.currentLanguage);
+        AssertTick(5, ticks);
+        AssertLabel("prochaine", LanguageType.French, Label(Open<Panel_Win>("Panel_Win"), "NextButton/NextButtonText"));
     }
 
     [Fact]
-    public void NoAdsPanelShowsOnTopOnlyUntilAdsAreRemoved()
+    public void ResultPanelsHideTheButtonsAndShowTheNoAdsBarOnTopUntilPlayGoesOn()
     {
-        Play.Start();
-        Play.Run(1);
+        var logic = Play.Start(level: 0);
         var noAds = UI_FollowPanelNoAds.Instance.gameObject;
-        Assert.False(noAds.activeSelf, "a level start hides it");
-        Assert.False(G.CheckNoAds());
+        var buttons = new Component[] { UI_SoundController.Instance, UI_LanguageController.Instance, UI_NoAds.Instance, UI_RankButton.Instance };
+        void AssertPanel(bool bar)
+        {
+            Assert.Equal(bar, noAds.activeSelf);
+            Assert.All(buttons, b => Assert.False(b.gameObject.activeSelf));
+        }
+        void AssertPlaying()
+        {
+            Assert.False(noAds.activeSelf);
+            Assert.All(buttons, b => Assert.True(b.gameObject.activeSelf));
+        }
+        AssertPlaying();
 
-        G.ShowNoAdsObj();
-        Assert.True(noAds.activeSelf);
+        PlayToTheFinish();
+        AssertPanel(true);
         var parent = noAds.transform.parent;
         Assert.Same(noAds.transform, parent.GetChild(parent.childCount - 1));
+        Play.Click("NextButton");
+        Play.Until(() => logic.currentLevel == 1 && !G.isGameOver, 3);
+        AssertPlaying();
 
+        ObstacleTests.PassOnto(logic, ObstacleTests.AllSpikes(logic.plats[1]));
+        ObstacleTests.Arrange(logic, 2, ObstacleTests.AllSpikes(logic.plats[2]));
+        ObstacleTests.DieOnNearestSpike(logic);
+        Play.Run(1.1f);
+        AssertPanel(true);
+        Play.Click("ReviveButton");
+        AssertPlaying();
+
+        // Purchasing not ready: the second death's panel hides the buttons but shows no bar.
+        Play.Run(0.5f);
+        Play.Drag(Play.DragToSlot(0), ObstacleTests.Turn);
+        Play.Until(() => logic.currentDeep == 2, 5);
         var initialized = typeof(EasyMobile.RuntimeManager).GetField("m_IsInitialized", BindingFlags.NonPublic | BindingFlags.Static);
         initialized.SetValue(null, false);
         try
         {
-            G.ShowNoAdsObj();
-            Assert.False(noAds.activeSelf, "purchasing is not ready");
+            ObstacleTests.DieOnNearestSpike(logic);
+            Play.Run(1.1f);
+            AssertPanel(false);
         }
         finally
         {
             initialized.SetValue(null, true);
         }
+        Play.Click("TryAgainButton");
+        AssertPlaying();
 
+        // Ads removed: no bar either.
         G.SetNoAds();
-        Assert.True(G.CheckNoAds());
         Assert.Equal(1, SavedPrefs()[G.ISNOADS]);
-        G.ShowNoAdsObj();
-        Assert.False(noAds.activeSelf);
+        Play.Until(() => !G.isGameOver, 3);
+        ObstacleTests.PassOnto(logic, ObstacleTests.AllSpikes(logic.plats[1]));
+        ObstacleTests.DieOnNearestSpike(logic);
+        Play.Run(1.1f);
+        Assert.NotNull(Object.FindObjectOfType<Panel_Fail>());
+        AssertPanel(false);
+        Assert.True(G.isNoAds);
     }
 
     [Fact]

@@ -20,10 +20,10 @@ public class ObstacleTests
         return layout;
     }
 
-    static int[] AllSpikes(Model_Plat plat) => plat.putAbled.Select(c => c == 0 ? 0 : 2).ToArray();
+    internal static int[] AllSpikes(Model_Plat plat) => plat.putAbled.Select(c => c == 0 ? 0 : 2).ToArray();
 
     // Turns the plat so that the window under the ball is (window, window + 1) once the ball passes the one above at slot 0.
-    static Model_Plat Arrange(MainLogic logic, int deep, int[] layout = null, int window = 5)
+    internal static Model_Plat Arrange(MainLogic logic, int deep, int[] layout = null, int window = 5)
     {
         var plat = logic.plats[deep];
         if (layout != null) plat.putAbled = layout;
@@ -32,9 +32,9 @@ public class ObstacleTests
     }
 
     // A drag in steps of 14 degrees, the most a step turns whole, so it ends before the ball comes down.
-    const float Turn = 140;
+    internal const float Turn = 140;
 
-    static Model_Plat PassOnto(MainLogic logic, int[] layout = null, int window = 5)
+    internal static Model_Plat PassOnto(MainLogic logic, int[] layout = null, int window = 5)
     {
         var plat = Arrange(logic, 1, layout, window);
         Play.Drag(Play.DragToSlot(0), Turn);
@@ -42,7 +42,7 @@ public class ObstacleTests
         return plat;
     }
 
-    static void DieOnNearestSpike(MainLogic logic)
+    internal static void DieOnNearestSpike(MainLogic logic)
     {
         Play.Drag(Spikes(logic.plats[logic.currentDeep]).Select(s => Play.DragToSlot(Slot(s))).OrderBy(Mathf.Abs).First());
         Play.Until(() => G.isGameOver, 5);
