@@ -103,12 +103,11 @@ public class GameManager : MSingletonComponent<GameManager>
         {
             isStable = true;
         });
+        // JSON config is read before the drag speed below and the first level read ValueManager values.
+        InitData();
         // A drag across the full screen width turns 360 × worldRotateSpeed degrees. At 1080 px and
         // speed 1 that is about 0.33° per pixel.
         m_PerDegree = (360f / Screen.width) * ValueManager.Instance.worldRotateSpeed;
-
-        // JSON config is read before the first level reads ValueManager values.
-        InitData();
         AudioController.Play("music");
         StartGame();
     }

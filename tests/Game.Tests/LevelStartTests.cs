@@ -169,6 +169,16 @@ public class LevelStartTests
         Assert.Equal(354, manager.world.eulerAngles.y, 2);
         Play.Drag(-100);
         Assert.Equal(4, manager.worldDegree, 2);
+
+        // The speed is the one the settings give, read at start: here twice the shipped one.
+        Play.Reset();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Load");
+        Play.Until(() => Object.FindObjectOfType<ValueManager>() != null, 5);
+        var values = ValueManager.Instance;
+        values.settingJson = new TextAsset(values.settingJson.text.Replace("\"platRotateSpeed\": 0.3", "\"platRotateSpeed\": 0.6"));
+        Play.Until(() => MainLogic.GetInstance().plats != null, 5);
+        Play.Drag(60);
+        Assert.Equal(348, GameManager.Instance.worldDegree, 2);
     }
 
     [Fact]
