@@ -56,12 +56,13 @@ public class Model_Plat : MonoBehaviour
         int rightIndex = leftIndex + 1;
 
         float resDegree=0;
-        while (leftIndex>0 && rightIndex<putAbled.Length-1)
+        while (leftIndex>=0 || rightIndex<=putAbled.Length-1)
         {
 
             if (leftIndex >=0)
             {
-                if (putAbled[leftIndex] == 1)
+                // Slot 24 (an angle past 352.5) is slot 0 a turn on.
+                if (putAbled[leftIndex % putAbled.Length] == 1)
                 {
                     resDegree=leftIndex*15;
                     break;

@@ -5,7 +5,7 @@ public class Model_PlatPart : MonoBehaviour
     public Model_Plat plat;
     private MeshRenderer m_Mesh;
     /// <summary>
-    /// The renderer is fetched on first use, so the setters work without any set-up call. Reading
+    /// The renderer is fetched on first use, so the getter and setters work without any set-up call. Reading
     /// material gives this renderer its own copy, so parts sharing an asset are tinted separately.
     /// </summary>
     public Material material {
@@ -20,7 +20,13 @@ public class Model_PlatPart : MonoBehaviour
 
     public Color color
     {
-        get => m_Mesh.material.color;
+        get {
+            if (m_Mesh == null)
+            {
+                m_Mesh = transform.GetComponent<MeshRenderer>();
+            }
+            return m_Mesh.material.color;
+        }
         set {
             if (m_Mesh == null)
             {
