@@ -78,8 +78,8 @@ public class DrawSectorSolid : MonoBehaviour
         Vector3 direction = m_Target.forward;
         List<Vector3> list = new List<Vector3>();
         list.Add(m_Target.localPosition);
-        // Produces 98 arc points; for 15 degrees they run from -7.5 to 7.05.
-        for (int i = 1; i < seg-1; i++)
+        // Produces 101 arc points; for 15 degrees they run from -7.5 to 7.5.
+        for (int i = 1; i < seg+2; i++)
         {
             Vector3 temp = Quaternion.Euler(0, -m_Degree / 2+per*(i-1), 0) * direction * m_Radius;
             temp = temp + m_Target.localPosition;

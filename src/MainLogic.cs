@@ -216,6 +216,7 @@ public class MainLogic
         {
             UI_Background.Instance.color = levelColor.bg;
             UI_Fog.Instance.color = levelColor.Frontbg;
+            UI_Fog.Instance.gameObject.SetActive(true);
             ValueManager.Instance.screenBg.gameObject.SetActive(true);
             ValueManager.Instance.specialBg.gameObject.SetActive(false);
             UI_BubbleDark.Instance.gameObject.SetActive(false);
@@ -239,6 +240,7 @@ public class MainLogic
             UI_Background.Instance.myCamera.depth = -4;
             UI_Background.Instance.color = levelColor.bg;
             UI_Fog.Instance.color = levelColor.Frontbg;
+            UI_Fog.Instance.gameObject.SetActive(true);
             UI_BubbleDark.Instance.gameObject.SetActive(false);
 
             ValueManager.Instance.specialBg.gameObject.SetActive(false);

@@ -48,6 +48,7 @@ public class Model_BlockNiddle : Model_Block
         }
         m_IsMoveNiddle = isMove;
         m_HideTime = 0;
+        m_OnTopTime = 0;
         if (!m_IsMoveNiddle)
         {
             height = 0;

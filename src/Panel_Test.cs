@@ -26,9 +26,7 @@ public class Panel_Test : Panel_Core
     void CloseTestPanel()
     {
         Debug.Log("使用代码移除界面");
-        // FindObjectOfType returns whichever Panel_Test it finds first, which need not be this
-        // instance once a second one has been shown.
-        MComponent.FindObjectOfType<Panel_Test>().panel.Hide();
+        panel.Hide();
     }
 
     void OpenPanel(State state)
