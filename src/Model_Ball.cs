@@ -145,7 +145,7 @@ public class Model_Ball : MonoBehaviour
         m_Rigidbody = this.GetComponent<Rigidbody>();
         m_isDropping = false;
         this.sleep = true;
-        m_PlatHeight = MSingletonComponent<ValueManager>.Instance.platHeight;
+        m_PlatHeight = ValueManager.Instance.platHeight;
     }
 
     void FixedUpdate()
@@ -167,7 +167,7 @@ public class Model_Ball : MonoBehaviour
         }
 
         //// 速度Assert
-        float maxWeight = MSingletonComponent<ValueManager>.Instance.ballMaxSpeed;
+        float maxWeight = ValueManager.Instance.ballMaxSpeed;
         // This also zeroes x and z velocity on every physics step, so the ball can only move
         // vertically. The vertical speed is kept within plus or minus ballMaxSpeed.
         m_Rigidbody.velocity = new Vector3(0, Mathf.Clamp(m_Rigidbody.velocity.y, -maxWeight, maxWeight), 0);
@@ -244,14 +244,14 @@ public class Model_Ball : MonoBehaviour
             }
         }
 
-        var obj = MPlug.Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
+        var obj = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
         obj.transform.position = position;
         obj.ActiveDrop(platColor);
 
-        var circleObj = MPlug.Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
+        var circleObj = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
         circleObj.Trigger(isPerfect, platColor);
         circleObj.transform.position = position;
-        circleObj.transform.SetParent(MPlug.MSingletonComponent<GameManager>.Instance.layerEffect);
+        circleObj.transform.SetParent(GameManager.Instance.layerEffect);
     }
 
     IEnumerator<float> StartDropPlat(Vector3 position, bool isPerfect)
@@ -266,16 +266,16 @@ public class Model_Ball : MonoBehaviour
             platColor = MainLogic.GetInstance().levelColor.level;
         }
 
-        var obj = MPlug.Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
+        var obj = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
         obj.transform.position = position;
         obj.ActiveDrop(platColor);
         // The ring effect appears 0.15 seconds after the falling piece.
         yield return Timing.WaitForSeconds(0.15f);
 
-        var circleObj = MPlug.Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
+        var circleObj = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
         circleObj.Trigger(isPerfect, platColor);
         circleObj.transform.position = position;
-        circleObj.transform.SetParent(MPlug.MSingletonComponent<GameManager>.Instance.layerEffect);
+        circleObj.transform.SetParent(GameManager.Instance.layerEffect);
     }
 
     public void ShowHitEffect()
@@ -311,28 +311,28 @@ public class Model_Ball : MonoBehaviour
         {
             // Passing through a gap does not bounce. It sends the ball down at half the maximum
             // speed.
-            m_Rigidbody.velocity = Vector3.down * MSingletonComponent<ValueManager>.Instance.ballMaxSpeed * 0.5f;
+            m_Rigidbody.velocity = Vector3.down * ValueManager.Instance.ballMaxSpeed * 0.5f;
         }
 
         if (!isSuperJump && onlyJump)
         {
-            m_Rigidbody.AddForce(Vector3.up * MSingletonComponent<ValueManager>.Instance.ballJumpForce * 100);
+            m_Rigidbody.AddForce(Vector3.up * ValueManager.Instance.ballJumpForce * 100);
         }
         else if (isSuperJump)
         {
             // A super jump uses 20 times the normal bounce force.
-            m_Rigidbody.AddForce(Vector3.up * MSingletonComponent<ValueManager>.Instance.ballJumpForce * 2000);
+            m_Rigidbody.AddForce(Vector3.up * ValueManager.Instance.ballJumpForce * 2000);
         }
     }
 
     void ShowFailPanel()
     {
-        MPlug.PanelManager.Show("Panel_Fail");
+        PanelManager.Show("Panel_Fail");
     }
 
     void ShowEndPanel()
     {
-        MPlug.PanelManager.Show("Panel_End");
+        PanelManager.Show("Panel_End");
     }
 
     IEnumerator<float> GoNextLevel()
@@ -432,7 +432,7 @@ public class Model_Ball : MonoBehaviour
 				{
 					UmengSDK.Instance.FailLevel(G.level);
 				}
-				MPlug.MSingletonComponent<Effect_ScreenShake>.Instance.shake = true;
+				Effect_ScreenShake.Instance.shake = true;
 				m_HitEffect.Show(Color.red);
 				AudioController.Play("fail");
 					
@@ -481,10 +481,10 @@ public class Model_Ball : MonoBehaviour
 				// The level counter is raised only after the finished level has been reported.
 				G.level++;
 				AudioController.Play("win");
-				MPlug.PanelManager.Show("Panel_Win");
+				PanelManager.Show("Panel_Win");
 			}
 		}else{
-			MPlug.MSingletonComponent<GameManager>.Instance.KillTweener();
+			GameManager.Instance.KillTweener();
 			if (MainLogic.GetInstance().isSuperPass){
 				return;
 			}
@@ -503,12 +503,12 @@ public class Model_Ball : MonoBehaviour
 				AudioController.Play("Hit_Glass_" + part);
 				// Reaching perfectCombo resets the combo, aligns the rings, locks the world and
 				// speeds up time by 1.5 times.
-				if (combo >= MPlug.MSingletonComponent<ValueManager>.Instance.perfectCombo)
+				if (combo >= ValueManager.Instance.perfectCombo)
 				{
 					combo = 0;
 					MainLogic.GetInstance().MovePlatToZeroDegree();
 					isJumpBoard = true;
-					MPlug.MSingletonComponent<GameManager>.Instance.lockTheWorld = true;
+					GameManager.Instance.lockTheWorld = true;
 					Time.timeScale *= 1.5f;
 				}
 			}else{
@@ -533,7 +533,7 @@ public class Model_Ball : MonoBehaviour
 					m_Tail.Clear();
 				}
 
-				m_Rigidbody.AddForce(Vector3.up * MSingletonComponent<ValueManager>.Instance.ballJumpForce * 100);
+				m_Rigidbody.AddForce(Vector3.up * ValueManager.Instance.ballJumpForce * 100);
 			}else{
 				CommonPass(false, dropDeep, isPerfect);
 			}

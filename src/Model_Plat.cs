@@ -29,7 +29,7 @@ public class Model_Plat : MonoBehaviour
     /// </summary>
     private float platDegree{
               get{
-            float degree=-transform.localEulerAngles.y-MPlug.MSingletonComponent<GameManager>.Instance.worldDegree;//计算出平台的实际角度;
+            float degree=-transform.localEulerAngles.y-GameManager.Instance.worldDegree;//计算出平台的实际角度;
             if(degree<0){
                 degree+=360;
             }else if(degree>360){
@@ -87,7 +87,7 @@ public class Model_Plat : MonoBehaviour
             }
         }
 
-        return MPlug.MSingletonComponent<GameManager>.Instance.worldDegree-(resDegree- degree);
+        return GameManager.Instance.worldDegree-(resDegree- degree);
     }
 
     /// <summary>
@@ -170,23 +170,23 @@ public class Model_Plat : MonoBehaviour
     {
         bool isSuccess = true;
         int level = MainLogic.GetInstance().currentLevel;
-        if (stickBlockType == StickType.oneAndMove && level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockStickOneAndMoveLevel)
+        if (stickBlockType == StickType.oneAndMove && level < ValueManager.Instance.unlockStickOneAndMoveLevel)
         {
             isSuccess = false;
         }
-        else if (stickBlockType == StickType.two && level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockStickTwoLevel)
+        else if (stickBlockType == StickType.two && level < ValueManager.Instance.unlockStickTwoLevel)
         {
             isSuccess = false;
         }
-        else if (stickBlockType == StickType.one && level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockStickOneLevel)
+        else if (stickBlockType == StickType.one && level < ValueManager.Instance.unlockStickOneLevel)
         {
             isSuccess = false;
         }
-        else if (stickBlockType == StickType.threeAndLow && level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockStickOneLevel)
+        else if (stickBlockType == StickType.threeAndLow && level < ValueManager.Instance.unlockStickOneLevel)
         {
             isSuccess = false;
         }
-        else if (stickBlockType == StickType.fourAndHigh && level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockStickOneLevel)
+        else if (stickBlockType == StickType.fourAndHigh && level < ValueManager.Instance.unlockStickOneLevel)
         {
             isSuccess = false;
         }
@@ -221,7 +221,7 @@ public class Model_Plat : MonoBehaviour
     /// </summary>
     private void CrateUnlockBlock(float rotation)
     {
-        if (MainLogic.GetInstance().isSuperPass || G.level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockPlatLockLevel)
+        if (MainLogic.GetInstance().isSuperPass || G.level < ValueManager.Instance.unlockPlatLockLevel)
         {
             return;
         }
@@ -246,7 +246,7 @@ public class Model_Plat : MonoBehaviour
         {
             return;
         }
-        if (G.level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockBaffleLevel)
+        if (G.level < ValueManager.Instance.unlockBaffleLevel)
         {
             return;
         }
@@ -261,10 +261,10 @@ public class Model_Plat : MonoBehaviour
     /// </summary>
     private void CreateNiddleBlock(int minIndex,int maxIndex,int blockIndex,bool isMove, int rotation)
     {
-        if (MPlug.MSingletonComponent<ValueManager>.Instance.testBaffle){
+        if (ValueManager.Instance.testBaffle){
             return;
         }
-        if (isMove && G.level < MPlug.MSingletonComponent<ValueManager>.Instance.unlockNiddleLevel)
+        if (isMove && G.level < ValueManager.Instance.unlockNiddleLevel)
         {
             return;
         }
@@ -507,7 +507,7 @@ public class Model_Plat : MonoBehaviour
             return;
         }
 
-        m_PassToUnlock.material = isLocked ? MPlug.MSingletonComponent<ValueManager>.Instance.matPlatNormal : MPlug.MSingletonComponent<ValueManager>.Instance.matPlatPass;
+        m_PassToUnlock.material = isLocked ? ValueManager.Instance.matPlatNormal : ValueManager.Instance.matPlatPass;
 
         if (isLocked)
         {
@@ -562,7 +562,7 @@ public class Model_Plat : MonoBehaviour
         if (m_PassParts == null) return;
         for (int i = m_PassParts.Length - 1; i >= 0; i--)
         {
-            m_PassParts[i].material = isShow ? MPlug.MSingletonComponent<ValueManager>.Instance.matPlatNormal : MPlug.MSingletonComponent<ValueManager>.Instance.matPlatPass;
+            m_PassParts[i].material = isShow ? ValueManager.Instance.matPlatNormal : ValueManager.Instance.matPlatPass;
             m_PassParts[i].tag = isShow ? G.TAG_PLAT : G.TAG_PLAT_PASS;
            
 

@@ -25,7 +25,7 @@ public class Model_PlatDropPart : MonoBehaviour
         m_Rigidbody.Sleep();
         m_Rigidbody.velocity = Vector3.zero;
         m_Rigidbody.WakeUp();
-        float force = MPlug.MSingletonComponent<ValueManager>.Instance.removeEffectDropForce;
+        float force = ValueManager.Instance.removeEffectDropForce;
         // The push is force*50 sideways plus force*150 forward, in the part's own axes.
         Vector3 direction = transform.right * force * 50 + transform.forward * force * 150;
         m_Rigidbody.AddForce(direction);

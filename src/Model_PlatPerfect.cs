@@ -29,11 +29,11 @@ public class Model_PlatPerfect : Model_PlatPart {
     }
     public void Init()
     {
-        float perfectScale = MPlug.MSingletonComponent<ValueManager>.Instance.perfectScale;
+        float perfectScale = ValueManager.Instance.perfectScale;
         // The outer scale comes from ValueManager, and z is kept at 1.
         transform.localScale = new Vector3(perfectScale, perfectScale,1f);
 
-        Property_MinMax minMax = MPlug.MSingletonComponent<ValueManager>.Instance.prefectScaleActionMinMaxValue;
+        Property_MinMax minMax = ValueManager.Instance.prefectScaleActionMinMaxValue;
         m_ScaleMin = minMax.min;
         m_ScaleMax = minMax.max;
         // The pulse restarts at its minimum and grows first.

@@ -6,7 +6,7 @@ public class Test_BallRotation : MonoBehaviour
     private void Awake()
     {
         // Exists only in debug builds of App. Otherwise it deactivates itself on load.
-        gameObject.SetActive(MPlug.MSingletonComponent<App>.Instance.debug);
+        gameObject.SetActive(App.Instance.debug);
     }
 
     private void Update()
@@ -16,6 +16,6 @@ public class Test_BallRotation : MonoBehaviour
             ball = Model_Ball.Instance;
         }
         // Follows the world rotation, turning by -worldDegree about y.
-        transform.localEulerAngles = new Vector3(0, -MPlug.MSingletonComponent<GameManager>.Instance.worldDegree);
+        transform.localEulerAngles = new Vector3(0, -GameManager.Instance.worldDegree);
     }
 }
