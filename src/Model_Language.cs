@@ -1,4 +1,4 @@
-using LITJson;
+using LitJson;
 using MPlug;
 using MPlug.HuaKe;
 using UnityEngine;
