@@ -55,8 +55,8 @@ public class DifficultLogic
 
     public static PlatData GetPlatData(int level, int deep)
     {
-        var ds = GetDifficult(level, deep);
-        var platBlocks = ValueManager.Instance.GetPlatBlocks(ds);
+        var difficult = GetDifficult(level, deep);
+        var platBlocks = ValueManager.Instance.GetPlatBlocks(difficult);
         PlatData platData = new PlatData();
         platData.id = platBlocks.id;
         platData.platPrefabName = G.GetPlatPrefabName(platData.id);

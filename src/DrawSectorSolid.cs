@@ -7,13 +7,13 @@ public class DrawSectorSolid : MonoBehaviour
     {
         // Floors, so an angle that does not divide 360 leaves a gap: 15 gives 24 sectors, 25 gives
         // 14 covering 350 degrees.
-        int num = Mathf.FloorToInt(360 / m_Degree);
-        StartCoroutine(Create(num));
+        int count = Mathf.FloorToInt(360 / m_Degree);
+        StartCoroutine(Create(count));
     }
 
-    private IEnumerator Create(int num)
+    private IEnumerator Create(int count)
     {
-        for(int i = 0 ; i < num; i++)
+        for(int i = 0 ; i < count; i++)
         {
             ToDrawSectorSolid(i).localEulerAngles = new Vector3(0, i * m_Degree, 0);
             // One sector every 0.05 seconds; 24 sectors take about 1.2 seconds.

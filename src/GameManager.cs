@@ -55,8 +55,8 @@ public class GameManager : MSingletonComponent<GameManager>
             // becomes 5.
             if (Mathf.Abs(m_Degree) >= 360)
             {
-                int num = Mathf.FloorToInt(Mathf.Abs(m_Degree) / 360);
-                m_Degree += (m_Degree > 0 ? -1 : 1) * num * 360;
+                int turns = Mathf.FloorToInt(Mathf.Abs(m_Degree) / 360);
+                m_Degree += (m_Degree > 0 ? -1 : 1) * turns * 360;
             }
             if (m_Degree < 0)
             {

@@ -167,10 +167,10 @@ public class Model_Ball : MonoBehaviour
         }
 
         //// 速度Assert
-        float maxWeight = ValueManager.Instance.ballMaxSpeed;
+        float maxSpeed = ValueManager.Instance.ballMaxSpeed;
         // This also zeroes x and z velocity on every physics step, so the ball can only move
         // vertically. The vertical speed is kept within plus or minus ballMaxSpeed.
-        m_Rigidbody.velocity = new Vector3(0, Mathf.Clamp(m_Rigidbody.velocity.y, -maxWeight, maxWeight), 0);
+        m_Rigidbody.velocity = new Vector3(0, Mathf.Clamp(m_Rigidbody.velocity.y, -maxSpeed, maxSpeed), 0);
     }
 
     void DrawTestLine()
@@ -244,14 +244,14 @@ public class Model_Ball : MonoBehaviour
             }
         }
 
-        var obj = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
-        obj.transform.position = position;
-        obj.ActiveDrop(platColor);
+        var platDrop = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
+        platDrop.transform.position = position;
+        platDrop.ActiveDrop(platColor);
 
-        var circleObj = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
-        circleObj.Trigger(isPerfect, platColor);
-        circleObj.transform.position = position;
-        circleObj.transform.SetParent(GameManager.Instance.layerEffect);
+        var circleEffect = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
+        circleEffect.Trigger(isPerfect, platColor);
+        circleEffect.transform.position = position;
+        circleEffect.transform.SetParent(GameManager.Instance.layerEffect);
     }
 
     IEnumerator<float> StartDropPlat(Vector3 position, bool isPerfect)
@@ -266,16 +266,16 @@ public class Model_Ball : MonoBehaviour
             platColor = MainLogic.GetInstance().levelColor.level;
         }
 
-        var obj = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
-        obj.transform.position = position;
-        obj.ActiveDrop(platColor);
+        var platDrop = Pool.Spawn("Plat_Drop").GetComponent<Model_PlatDrop>();
+        platDrop.transform.position = position;
+        platDrop.ActiveDrop(platColor);
         // The ring effect appears 0.15 seconds after the falling piece.
         yield return Timing.WaitForSeconds(0.15f);
 
-        var circleObj = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
-        circleObj.Trigger(isPerfect, platColor);
-        circleObj.transform.position = position;
-        circleObj.transform.SetParent(GameManager.Instance.layerEffect);
+        var circleEffect = Pool.Spawn("Effect_CirleGet").GetComponent<Effect_RemovePlat>();
+        circleEffect.Trigger(isPerfect, platColor);
+        circleEffect.transform.position = position;
+        circleEffect.transform.SetParent(GameManager.Instance.layerEffect);
     }
 
     public void ShowHitEffect()

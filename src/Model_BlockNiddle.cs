@@ -30,8 +30,7 @@ public class Model_BlockNiddle : Model_Block
         {
             // Only the stored value is clamped; parts are moved to the raw value, so an overshoot
             // shows for one frame before OnUpdate snaps it back.
-            float h = Mathf.Clamp(value, 0, ValueManager.Instance.niddleUpHeight);
-            m_Height = h;
+            m_Height = Mathf.Clamp(value, 0, ValueManager.Instance.niddleUpHeight);
             for (int i = m_Parts.Length - 1; i >= 0; i--)
             {
                 m_Parts[i].localPosition = new Vector3(0, value, 0);
@@ -77,19 +76,19 @@ public class Model_BlockNiddle : Model_Block
             }
             // Random start delay up to 4.5 s so spikes on one platform do not move in step.
             m_WaitTime = UnityEngine.Random.Range(0, 4.5f);
-            float r = UnityEngine.Random.Range(0, ValueManager.Instance.niddleUpHeight);
+            float startHeight = UnityEngine.Random.Range(0, ValueManager.Instance.niddleUpHeight);
             // The lowest fifth of starting heights start hidden at 0; for example with height 0.3,
             // below 0.06 hides.
-            m_IsHide = r < ValueManager.Instance.niddleUpHeight * 0.2f;
+            m_IsHide = startHeight < ValueManager.Instance.niddleUpHeight * 0.2f;
             if (m_IsHide)
             {
-                r = 0;
+                startHeight = 0;
             }
-            height = r;
+            height = startHeight;
             if (!m_IsHide)
             {
                 // Spikes starting at or below 60% of full height rise, higher ones fall first.
-                m_IsUp = r <= ValueManager.Instance.niddleUpHeight * 0.6f;
+                m_IsUp = startHeight <= ValueManager.Instance.niddleUpHeight * 0.6f;
             }
         }
     }

@@ -303,13 +303,13 @@ public class Model_Plat : MonoBehaviour
         if (G.isEggMode)
         {
             // Random.Range with ints excludes the upper bound, so egg mode picks prefab 0 to 5.
-            int blockIndexMaxMin = Random.Range(0, 6);
-            block = MPlug.Pool.Spawn("Block_Niddle_" + blockIndexMaxMin).GetComponent<Model_BlockNiddle>();
+            int prefabIndex = Random.Range(0, 6);
+            block = MPlug.Pool.Spawn("Block_Niddle_" + prefabIndex).GetComponent<Model_BlockNiddle>();
         }
         else
         {
-            int blockIndexMaxMin = 9;
-            block = MPlug.Pool.Spawn("Block_Niddle_" + blockIndexMaxMin).GetComponent<Model_BlockNiddle>();
+            int prefabIndex = 9;
+            block = MPlug.Pool.Spawn("Block_Niddle_" + prefabIndex).GetComponent<Model_BlockNiddle>();
         }
         block.Init(isMove);
 

@@ -213,44 +213,43 @@ public class ValueManager : MSingletonComponent<ValueManager>
         float speed = m_TimeScale;
         if (m_LevelSpeeds != null)
         {
-            SpeedDetailProperty p = null;
-            int i;
-            int n = m_LevelSpeeds.Length;
-            if (n > 0)
+            SpeedDetailProperty band = null;
+            int count = m_LevelSpeeds.Length;
+            if (count > 0)
             {
-                for (i = 0; i < n; i++)
+                for (int i = 0; i < count; i++)
                 {
-                    SpeedDetailProperty t = m_LevelSpeeds[i];
-                    if (t.maxLevel >= level)
+                    SpeedDetailProperty candidate = m_LevelSpeeds[i];
+                    if (candidate.maxLevel >= level)
                     {
-                        p = t;
+                        band = candidate;
                         break;
                     }
                 }
-                if (p == null)
+                if (band == null)
                 {
-                    p = m_LevelSpeeds[n - 1];
+                    band = m_LevelSpeeds[count - 1];
                 }
-                if (p != null)
+                if (band != null)
                 {
-                    if (level >= p.maxLevel)
+                    if (level >= band.maxLevel)
                     {
-                        speed = p.maxSpeed;
+                        speed = band.maxSpeed;
                     }
-                    else if (level <= p.minLevel)
+                    else if (level <= band.minLevel)
                     {
-                        speed = p.minSpeed;
+                        speed = band.minSpeed;
                     }
                     else
                     {
                         // Linear step per level, e.g. minLevel 1, maxLevel 11, speeds 2 to 3 gives
                         // 0.1 per level, so level 6 gives 2.5.
-                        int num = p.maxLevel - p.minLevel;
-                        num = Mathf.Clamp(num, 1, 100);
+                        int levelRange = band.maxLevel - band.minLevel;
+                        levelRange = Mathf.Clamp(levelRange, 1, 100);
                         // Abs means a band with maxSpeed below minSpeed still rises from minSpeed.
-                        float num1 = Mathf.Abs(p.maxSpeed - p.minSpeed) / num;
-                        num1 = Mathf.Clamp(num1, 0f, 5f);
-                        speed = p.minSpeed + num1 * (level - p.minLevel);
+                        float speedPerLevel = Mathf.Abs(band.maxSpeed - band.minSpeed) / levelRange;
+                        speedPerLevel = Mathf.Clamp(speedPerLevel, 0f, 5f);
+                        speed = band.minSpeed + speedPerLevel * (level - band.minLevel);
                     }
                     // Every band result is held in 1.4 to 5, whatever the JSON says.
                     speed = Mathf.Clamp(speed, 1.4f, 5f);
@@ -306,33 +305,33 @@ public class ValueManager : MSingletonComponent<ValueManager>
         PlatBlocks blocks = new PlatBlocks();
         List<PlatID> platIds = new List<PlatID>();
         PlatID[] allIds = new PlatID[] { PlatID.t10_1_0, PlatID.t10_2_180, PlatID.t10_2_80, PlatID.t20_1_0, PlatID.t20_2_180, PlatID.t20_2_80, PlatID.t30_1_0 };
-        int num = allIds.Length;
-        for (int k = 0; k < num; k++)
+        int idCount = allIds.Length;
+        for (int k = 0; k < idCount; k++)
         {
             platIds.Add(allIds[k]);
         }
-        int idx = UnityEngine.Random.Range(0, num);
-        PlatID pId = platIds[idx];
+        int index = UnityEngine.Random.Range(0, idCount);
+        PlatID platId = platIds[index];
         // Key format must match ReadFromJson: numeric id, a bar, then the level.
-        string key = (uint)pId + "|" + difficult;
-        while (!platDetails.ContainsKey(key) && num > 0)
+        string key = (uint)platId + "|" + difficult;
+        while (!platDetails.ContainsKey(key) && idCount > 0)
         {
-            platIds.RemoveAt(idx);
-            num--;
-            if (num <= 0)
+            platIds.RemoveAt(index);
+            idCount--;
+            if (idCount <= 0)
                 break;
-            idx = UnityEngine.Random.Range(0, num);
-            pId = platIds[idx];
-            key = (uint)pId + "|" + difficult;
+            index = UnityEngine.Random.Range(0, idCount);
+            platId = platIds[index];
+            key = (uint)platId + "|" + difficult;
         }
-        if(num <= 0 && !platDetails.ContainsKey(key))
+        if(idCount <= 0 && !platDetails.ContainsKey(key))
         {
             // If difficulty 0 also has no entry for any id this recursion never ends, so the data
             // must hold at least one level-0 layout.
             return GetPlatBlocks(0);
         }
         BlockDetail detail = platDetails[key];
-        blocks.id = pId;
+        blocks.id = platId;
         // One of the entry's variants is chosen at random; an empty propertys array would throw
         // here.
         blocks.blocks = detail.propertys[UnityEngine.Random.Range(0, detail.propertys.Length)].blocks;
@@ -349,8 +348,7 @@ public class ValueManager : MSingletonComponent<ValueManager>
         if (platJson != null)
         {
             platDetails = new Dictionary<string, BlockDetail>();
-            int i = 0, c = platJson.Length;
-            for (; i < c; i++)
+            for (int i = 0; i < platJson.Length; i++)
             {
                 BlockDetail detail = JsonUtility.FromJson<BlockDetail>(platJson[i].text);
                 if(m_MaxDifficult < detail.level)
@@ -371,26 +369,26 @@ public class ValueManager : MSingletonComponent<ValueManager>
         }
         if (settingJson != null)
         {
-            WorldProperty worldP = JsonUtility.FromJson<WorldProperty>(settingJson.text);
-            m_BallMaxSpeed = worldP.ballJumpMaxSpeed;
-            m_BallCorePosition = new Vector3(m_BallCorePosition.x, worldP.ballStartPosition, m_BallCorePosition.z);
-            m_NiddleUpSpeed = worldP.niddleUpSpeed;
-            m_NiddleUpHeight = worldP.niddleUpHeight;
-            m_NiddleHideTime = worldP.niddleWaitTime;
-            m_PerfectCombo = worldP.perfectCombo;
-            m_PerfectEffectNum = worldP.comboHits;
-            m_LevelNum = worldP.platMinNums;
-            m_LevelMaxNum = worldP.platMaxNums;
-            m_LevelAddNum = worldP.platAddNum;
-            m_RotateSpeed = worldP.platRotateSpeed;
-            m_StickDetails = worldP.stickDetails;
-            m_LevelSpeeds = worldP.levelSpeeds;
-            unlockNiddleLevel = worldP.blockNiddleLv;
-            unlockStickOneAndMoveLevel = worldP.blockOneAndMoveLv;
-            unlockStickOneLevel = worldP.blockOneLv;
-            unlockStickTwoLevel = worldP.blockTwoLv;
-            unlockBaffleLevel = worldP.blockBaffleLv;
-            unlockPlatLockLevel = worldP.blockUnlockLv;
+            WorldProperty setting = JsonUtility.FromJson<WorldProperty>(settingJson.text);
+            m_BallMaxSpeed = setting.ballJumpMaxSpeed;
+            m_BallCorePosition = new Vector3(m_BallCorePosition.x, setting.ballStartPosition, m_BallCorePosition.z);
+            m_NiddleUpSpeed = setting.niddleUpSpeed;
+            m_NiddleUpHeight = setting.niddleUpHeight;
+            m_NiddleHideTime = setting.niddleWaitTime;
+            m_PerfectCombo = setting.perfectCombo;
+            m_PerfectEffectNum = setting.comboHits;
+            m_LevelNum = setting.platMinNums;
+            m_LevelMaxNum = setting.platMaxNums;
+            m_LevelAddNum = setting.platAddNum;
+            m_RotateSpeed = setting.platRotateSpeed;
+            m_StickDetails = setting.stickDetails;
+            m_LevelSpeeds = setting.levelSpeeds;
+            unlockNiddleLevel = setting.blockNiddleLv;
+            unlockStickOneAndMoveLevel = setting.blockOneAndMoveLv;
+            unlockStickOneLevel = setting.blockOneLv;
+            unlockStickTwoLevel = setting.blockTwoLv;
+            unlockBaffleLevel = setting.blockBaffleLv;
+            unlockPlatLockLevel = setting.blockUnlockLv;
         }
         
     }
@@ -400,20 +398,20 @@ public class ValueManager : MSingletonComponent<ValueManager>
     /// </summary>
     private float StickRotateDefaultSpeed(StickType type)
     {
-        float t = 40;
+        float speed = 40;
         switch (type)
         {
             case StickType.one:
-                t = m_BSRSSpeed;
+                speed = m_BSRSSpeed;
                 break;
             case StickType.oneAndMove:
-                t = m_BSROSpeed;
+                speed = m_BSROSpeed;
                 break;
             case StickType.two:
-                t = m_BSRSpeed;
+                speed = m_BSRSpeed;
                 break;
         }
-        return t;
+        return speed;
     }
 
     /// <summary>
@@ -426,36 +424,35 @@ public class ValueManager : MSingletonComponent<ValueManager>
         float speed = 40;
         if (m_StickDetails != null)
         {
-            StickDetailProperty p = null;
-            int i;
-            int n = m_StickDetails.Length;
-            if (n > 0)
+            StickDetailProperty band = null;
+            int count = m_StickDetails.Length;
+            if (count > 0)
             {
-                for (i = 0; i < n; i ++)
+                for (int i = 0; i < count; i ++)
                 {
-                    StickDetailProperty t = m_StickDetails[i];
-                    if (t.maxLevel >= level)
+                    StickDetailProperty candidate = m_StickDetails[i];
+                    if (candidate.maxLevel >= level)
                     {
-                        p = t;
+                        band = candidate;
                         break;
                     }
                 }
-                if (p == null)
+                if (band == null)
                 {
-                    p = m_StickDetails[n - 1];
+                    band = m_StickDetails[count - 1];
                 }
-                if (p != null)
+                if (band != null)
                 {
                     switch (type)
                     {
                         case StickType.one:
-                            speed = p.oneSpeed;
+                            speed = band.oneSpeed;
                             break;
                         case StickType.oneAndMove:
-                            speed = p.oneAndMoveSpeed;
+                            speed = band.oneAndMoveSpeed;
                             break;
                         case StickType.two:
-                            speed = p.twoSpeed;
+                            speed = band.twoSpeed;
                             break;
                     }
                 }
