@@ -24,7 +24,7 @@ public class GameManager : MSingletonComponent<GameManager>
     public Transform layerPlat;
     public Transform layerEffect;
 
-    private bool m_IsMoveWord = false;
+    private bool m_IsMoveWorld = false;
     private TouchScreenManager m_TouchManager;
     private float m_PerDegree;
     private float m_Degree = float.NaN;
@@ -68,7 +68,7 @@ public class GameManager : MSingletonComponent<GameManager>
 
     public void KillTweener()
     {
-        m_IsMoveWord = false;
+        m_IsMoveWorld = false;
         if (m_RotateTweener != null)
         {
             m_RotateTweener.Kill();
@@ -76,16 +76,16 @@ public class GameManager : MSingletonComponent<GameManager>
         }
     }
 
-    public void MoveWordRotation(float rotation, UnityAction callback = null)
+    public void MoveWorldRotation(float rotation, UnityAction callback = null)
     {
         KillTweener();
         // While this is set, touch drags are ignored so they cannot fight the tween.
-        m_IsMoveWord = true;
+        m_IsMoveWorld = true;
         // Stored as given, not wrapped, so worldDegree can read 365 until the next assignment.
         m_Degree = rotation;
         m_RotateTweener = m_World.DORotate(new Vector3(0, rotation, 0), 0.5f).SetUpdate(true).SetEase(Ease.OutCirc).OnComplete(() =>
         {
-            m_IsMoveWord = false;
+            m_IsMoveWorld = false;
             m_RotateTweener = null;
             if (callback != null)
             {
@@ -137,7 +137,7 @@ public class GameManager : MSingletonComponent<GameManager>
         {
             return;
         }
-        if (m_IsMoveWord)
+        if (m_IsMoveWorld)
         {
             return;
         }

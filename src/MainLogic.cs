@@ -48,10 +48,10 @@ public class MainLogic
         BaiduAds.interstitialAd.Prepare();
         BaiduAds.videoAd.Prepare();
 
-        // InitData must run before SpawWorld, because it removes the old plats, sizes the plats
-        // array and picks the colours that SpawPlat and SpawWorld read.
+        // InitData must run before SpawnWorld, because it removes the old plats, sizes the plats
+        // array and picks the colours that SpawnPlat and SpawnWorld read.
         InitData(isNext);
-        SpawWorld(isNext);
+        SpawnWorld(isNext);
 
         m_CurrentPlatBaffleDegree = float.NaN;
 
@@ -303,14 +303,14 @@ public class MainLogic
         }
     }
 
-    private void SpawWorld(bool isNext = false)
+    private void SpawnWorld(bool isNext = false)
     {
         var platNum = plats.Length;
         platNum = Mathf.Clamp(platNum, 1, ValueManager.Instance.levelMaxNum);
 
         for (var i = 0; i < platNum; i++)
         {
-            SpawPlat(deep: i);
+            SpawnPlat(deep: i);
         }
 
         ball = Model_Ball.Instance;
@@ -340,7 +340,7 @@ public class MainLogic
     /// int.MinValue marks platIndex and rotate as not given. The last slot is always the end plat,
     /// slot 0 is always t30_1_0, and other slots come from the test tables or DifficultLogic.
     /// </summary>
-    private void SpawPlat(int deep, int platIndex = int.MinValue, PlatID id = PlatID.t30_1_0, int rotate = int.MinValue)
+    private void SpawnPlat(int deep, int platIndex = int.MinValue, PlatID id = PlatID.t30_1_0, int rotate = int.MinValue)
     {
         PlatData platData;
         if (platIndex > int.MinValue)
@@ -533,11 +533,11 @@ public class MainLogic
                     moveDegree = 345 - baffleDegree;
                 }
                 Debug.Log("因为挡板旋转的角度" + moveDegree);
-                GameManager.Instance.MoveWordRotation(currentDegree + moveDegree);
+                GameManager.Instance.MoveWorldRotation(currentDegree + moveDegree);
             }
         }
 
-        UI_LevelBar.Instance.UpdatePregress();
+        UI_LevelBar.Instance.UpdateProgress();
         return true;
     }
 
@@ -689,7 +689,7 @@ public class MainLogic
         plats[currentDeep].Remove();
         plats[currentDeep] = null;
         currentDeep++;
-        UI_LevelBar.Instance.UpdatePregress();
+        UI_LevelBar.Instance.UpdateProgress();
 
         // Combo is held to 1 to 4 so it matches the Hit_Glass_1 to Hit_Glass_4 sounds. A
         // perfectCombo of 6 scores 5 × (level+1).
@@ -700,8 +700,8 @@ public class MainLogic
 
     private void DoSuperMoveAction(int count)
     {
-        var planHeight = m_PlatHeight + GameManager.Instance.layerPlat.localPosition.y;
-        GameManager.Instance.layerPlat.DOLocalMoveY(planHeight, 0.1f).SetUpdate(true).SetEase(Ease.OutCirc).OnComplete(() =>
+        var layerHeight = m_PlatHeight + GameManager.Instance.layerPlat.localPosition.y;
+        GameManager.Instance.layerPlat.DOLocalMoveY(layerHeight, 0.1f).SetUpdate(true).SetEase(Ease.OutCirc).OnComplete(() =>
         {
             count++;
             if (count >= ValueManager.Instance.perfectEffectNum || currentDeep >= plats.Length - 1)

@@ -158,7 +158,7 @@ public class Model_Ball : MonoBehaviour
             // hidden.
             if (Physics.Raycast(ray, out m_Hit, 10))
             {
-                UpdateShaowEffect();
+                UpdateShadowEffect();
             }
             else
             {
@@ -179,7 +179,7 @@ public class Model_Ball : MonoBehaviour
         Debug.DrawLine(pos, pos + ray.direction * 10, Color.red);
     }
 
-    void UpdateShaowEffect()
+    void UpdateShadowEffect()
     {
         if (!m_Shadow.gameObject.activeSelf)
         {

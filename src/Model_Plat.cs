@@ -141,7 +141,7 @@ public class Model_Plat : MonoBehaviour
     public bool isEndPlat => m_ID == PlatID.tEnd;
 
     //这个方法是用来获取障碍的范围的
-    public int[] CheckPlatArean(float degree)
+    public int[] CheckPlatArea(float degree)
     {
         float degreeLeft = -1 * degree-7.5f;
         float degreeRight=-1*degree+7.5f;
@@ -219,7 +219,7 @@ public class Model_Plat : MonoBehaviour
     /// passage is locked as soon as the trigger is spawned, and hitting the trigger unlocks it
     /// again.
     /// </summary>
-    private void CrateUnlockBlock(float rotation)
+    private void CreateUnlockBlock(float rotation)
     {
         if (MainLogic.GetInstance().isSuperPass || G.level < ValueManager.Instance.unlockPlatLockLevel)
         {
@@ -325,7 +325,7 @@ public class Model_Plat : MonoBehaviour
    
     /// <summary>
     /// Marks the new slot 2 (fixed) or 3 (moving) and frees the old slot to 1. This swaps in a new
-    /// array, so later edge checks see the moved block, while CheckDiffcult's loop keeps reading
+    /// array, so later edge checks see the moved block, while CheckDifficult's loop keeps reading
     /// the array it started with and does not place the moved block a second time.
     /// </summary>
     private void RebuildPutAbleList(int offset,bool isMove,int coreIndex)
@@ -373,7 +373,7 @@ public class Model_Plat : MonoBehaviour
     /// niddle, 3 moving niddle, 4 two sticks, 5 to 7 single sticks, 8 unlock trigger and 9 baffle.
     /// Other values place nothing.
     /// </summary>
-    private void CheckDiffcult()
+    private void CheckDifficult()
     {
         if (deep <= 0 || isEndPlat) return;
 
@@ -387,8 +387,8 @@ public class Model_Plat : MonoBehaviour
         float degree = platDegree;
         
         //计算plat的范围
-        int[] platDegreeArray = CheckPlatArean(degree);
-        // The left-edge slot from CheckPlatArean becomes minIndex.
+        int[] platDegreeArray = CheckPlatArea(degree);
+        // The left-edge slot from CheckPlatArea becomes minIndex.
         minIndex = platDegreeArray[0];
         maxIndex = platDegreeArray[1];
        
@@ -419,7 +419,7 @@ public class Model_Plat : MonoBehaviour
                     CreateStickBlock(StickType.one, degree);
                     break;
                 case 8:
-                    CrateUnlockBlock(angle);
+                    CreateUnlockBlock(angle);
                     break;
                 case 9:
                     CreateBaffle();
@@ -436,12 +436,12 @@ public class Model_Plat : MonoBehaviour
         OnlyRemoveBlock();
         if (isEndPlat) return;
         ShowOnlyZeroDegreePassPlat(false);
-        ShowPrefectParts(false);
+        ShowPerfectParts(false);
     }
     public void OnlyRemoveBlock()
     {
         showBaffle = false;
-        // End plats return before the block list is created. ShowBlock and CheckDiffcult skip end
+        // End plats return before the block list is created. ShowBlock and CheckDifficult skip end
         // plats, so nothing is added to it.
         if (isEndPlat) return;
 
@@ -454,7 +454,7 @@ public class Model_Plat : MonoBehaviour
                 m_Blocks[i].Remove();
             }
         }
-        // A fresh list is made here, so m_Blocks exists before CheckDiffcult adds to it.
+        // A fresh list is made here, so m_Blocks exists before CheckDifficult adds to it.
         m_Blocks = new List<Model_Block>();
     }
 
@@ -492,8 +492,8 @@ public class Model_Plat : MonoBehaviour
     }
     private void ActiveBlocks()
     {
-        ShowPrefectParts(true);
-        CheckDiffcult();
+        ShowPerfectParts(true);
+        CheckDifficult();
     }
 
     /// <summary>
@@ -550,7 +550,7 @@ public class Model_Plat : MonoBehaviour
         }
 
         m_PassToUnlock.tag = isLocked ? G.TAG_PLAT : G.TAG_PLAT_PASS;
-        ShowPrefectParts(!isLocked);
+        ShowPerfectParts(!isLocked);
     }
 
     /// <summary>
@@ -591,7 +591,7 @@ public class Model_Plat : MonoBehaviour
         }
     }
 
-    private void ShowPrefectParts(bool isShown)
+    private void ShowPerfectParts(bool isShown)
     {
         if (m_PerfectParts == null) return;
         for(int i = m_PerfectParts.Length - 1; i >= 0; i--)

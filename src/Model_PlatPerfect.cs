@@ -33,7 +33,7 @@ public class Model_PlatPerfect : Model_PlatPart {
         // The outer scale comes from ValueManager, and z is kept at 1.
         transform.localScale = new Vector3(perfectScale, perfectScale,1f);
 
-        Property_MinMax minMax = ValueManager.Instance.prefectScaleActionMinMaxValue;
+        Property_MinMax minMax = ValueManager.Instance.perfectScaleActionMinMaxValue;
         m_ScaleMin = minMax.min;
         m_ScaleMax = minMax.max;
         // The pulse restarts at its minimum and grows first.

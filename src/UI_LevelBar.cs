@@ -25,7 +25,7 @@ public class UI_LevelBar : MSingletonComponent<UI_LevelBar>
     /// <summary>
     /// The last plat is the finish, so reaching it fills the bar.
     /// </summary>
-    public void UpdatePregress()
+    public void UpdateProgress()
     {
         var logic = MainLogic.GetInstance();
         m_Progress.fillAmount = Mathf.Clamp01((float)logic.currentDeep / Mathf.Max(1, logic.plats.Length - 1));

@@ -179,7 +179,7 @@ public class ValueManager : MSingletonComponent<ValueManager>
     public int levelMaxNum { get { return m_LevelMaxNum; } }
     public int levelAddNum { get { return m_LevelAddNum; } }
     public float perfectScale { get { return m_PerfectScale; } }
-    public Property_MinMax prefectScaleActionMinMaxValue { get { return m_REPerfectSAMMValue; } }
+    public Property_MinMax perfectScaleActionMinMaxValue { get { return m_REPerfectSAMMValue; } }
     public int perfectEffectNum { get { return m_PerfectEffectNum; } }
     public Material matPlatNormal { get { return m_PlatNormalMat; } }
     public Material[] matNiddle { get { return m_NiddlesMat; } }
