@@ -93,7 +93,7 @@ public class MainLogic
         GameManager.Instance.lockTheWorld = false;
 
         isSuperPass = false;
-        Time.timeScale = ValueManager.Instance.LevelSpeed(); ;
+        Time.timeScale = ValueManager.Instance.LevelSpeed();
         m_SuperCount = 0;
 
         ball.sleep = false;

@@ -66,8 +66,7 @@ public class Model_Ball : MonoBehaviour
             m_Mesh.material.SetColor("_Color", m_Color);
             m_Tail.startColor = m_Color;
             // The trail fades to the same hue at zero alpha.
-            Color color = new Color(m_Color.r, m_Color.g, m_Color.b, 0f);
-            m_Tail.endColor = color;
+            m_Tail.endColor = new Color(m_Color.r, m_Color.g, m_Color.b, 0f);
             m_Mesh.material.color = m_Color;
         }
     }

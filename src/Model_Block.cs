@@ -14,7 +14,7 @@ public abstract class Model_Block : MonoBehaviour
     public Model_Plat plat;
 
     [HideInInspector]
-    public UnityEngine.Events.UnityAction callback;
+    public UnityAction callback;
 
     public virtual Color color
     {

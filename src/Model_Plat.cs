@@ -345,7 +345,6 @@ public class Model_Plat : MonoBehaviour
 
         }
         putAbled = list;
-        list = null;
     }
 
     private void TestLog(int offset, bool isMove, int coreIndex, int maxIndex,int minIndex)

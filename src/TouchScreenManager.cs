@@ -26,7 +26,7 @@ public class TouchScreenManager : MonoBehaviour {
 
     public static TouchScreenManager instance;
 
-    [TitleAttribute("响应事件")]
+    [Title("响应事件")]
     [SerializeField]
     private TouchDownEvent m_TouchDown = new TouchDownEvent();
     [SerializeField]

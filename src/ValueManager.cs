@@ -9,16 +9,16 @@ using MPlug;
 /// </summary>
 public class ValueManager : MSingletonComponent<ValueManager>
 {
-    [HeaderAttribute("测试")]
-    [TooltipAttribute("测试挡板")]
+    [Header("测试")]
+    [Tooltip("测试挡板")]
     public bool testBaffle = false;
 
 
-    [TooltipAttribute("关卡难度控制数据")]
+    [Tooltip("关卡难度控制数据")]
     public TextAsset difficultJson;
-    [TooltipAttribute("设置数据")]
+    [Tooltip("设置数据")]
     public TextAsset settingJson;
-    [TooltipAttribute("平台数据")]
+    [Tooltip("平台数据")]
     public TextAsset[] platJson;
 
     [SerializeField]
@@ -26,7 +26,7 @@ public class ValueManager : MSingletonComponent<ValueManager>
 
 
     #region 物理数值
-    [HeaderAttribute("Player数值")]
+    [Header("Player数值")]
     [SerializeField]
     private float m_BallJumpForce = 3;
     [SerializeField]
@@ -34,65 +34,65 @@ public class ValueManager : MSingletonComponent<ValueManager>
     [SerializeField]
     private Vector3 m_BallCorePosition = new Vector3(0, 2, -2.1f);
 
-    [TooltipAttribute("平台的高度")]
+    [Tooltip("平台的高度")]
     [SerializeField]
     private float m_PlatHeight = 0.299f;
-    [TooltipAttribute("平台完美触发点的缩放倍率")]
+    [Tooltip("平台完美触发点的缩放倍率")]
     [SerializeField]
     private float m_PerfectScale = 0.5f;
     #endregion
 
     #region 触发数值
-    [HeaderAttribute("阻挡数值")]
-    [TooltipAttribute("棍子的旋转速度")]
+    [Header("阻挡数值")]
+    [Tooltip("棍子的旋转速度")]
     [SerializeField]
     private float m_BSRSpeed = 40;
-    [TooltipAttribute("棍子的旋转速度 矮")]
+    [Tooltip("棍子的旋转速度 矮")]
     [SerializeField]
     private float m_BSRSSpeed = 50;
-    [TooltipAttribute("棍子的旋转速度 一个单独的")]
+    [Tooltip("棍子的旋转速度 一个单独的")]
     [SerializeField]
     private float m_BSROSpeed = 50;
-    [TooltipAttribute("尖刺障碍物的上升速度")]
+    [Tooltip("尖刺障碍物的上升速度")]
     [SerializeField]
     private float m_NiddleUpSpeed = 10;
-    [TooltipAttribute("尖刺障碍物的上升高度")]
+    [Tooltip("尖刺障碍物的上升高度")]
     [SerializeField]
     private float m_NiddleUpHeight = 0.3f;
-    [TooltipAttribute("尖刺障碍物的隐藏时间")]
+    [Tooltip("尖刺障碍物的隐藏时间")]
     [SerializeField]
     private float m_NiddleHideTime = 2;
     #endregion
 
     #region 关卡数值
-    [HeaderAttribute("关卡数值")]
-    [TooltipAttribute("关卡的挑战关的间隔次数")]
+    [Header("关卡数值")]
+    [Tooltip("关卡的挑战关的间隔次数")]
     [SerializeField]
     private int m_ChallengeLevel = 5;
-    [TooltipAttribute("连击奖励次数")]
+    [Tooltip("连击奖励次数")]
     [SerializeField]
     private int m_PerfectCombo = 3;
-    [TooltipAttribute("完美连击达成，影响的平台个数")]
+    [Tooltip("完美连击达成，影响的平台个数")]
     [SerializeField]
     private int m_PerfectEffectNum = 3;
 
-    [TooltipAttribute("关卡的初始层数")]
+    [Tooltip("关卡的初始层数")]
     [SerializeField]
     private int m_LevelNum = 10;
-    [TooltipAttribute("关卡的递增层数")]
+    [Tooltip("关卡的递增层数")]
     [SerializeField]
     private int m_LevelAddNum = 1;
-    [TooltipAttribute("关卡的最大层数")]
+    [Tooltip("关卡的最大层数")]
     [SerializeField]
     private int m_LevelMaxNum = 30;
 
-    [TooltipAttribute("关卡平台间的间隔")]
+    [Tooltip("关卡平台间的间隔")]
     [SerializeField]
     private float m_LevelDistance = 0.3f;
     #endregion
 
     #region 世界环境数值
-    [HeaderAttribute("世界数值")]
+    [Header("世界数值")]
     public float mainCameraPosition = 3.2f;
 
     [SerializeField]
@@ -104,23 +104,23 @@ public class ValueManager : MSingletonComponent<ValueManager>
     #endregion
 
     #region 特效数值
-    [HeaderAttribute("特效数值")]
-    [TooltipAttribute("移除平台扩张动画的缩放速度")]
+    [Header("特效数值")]
+    [Tooltip("移除平台扩张动画的缩放速度")]
     [SerializeField]
     private float m_REScaleSpeed = 2;
-    [TooltipAttribute("移除平台扩张动画的alpha减淡速度")]
+    [Tooltip("移除平台扩张动画的alpha减淡速度")]
     [SerializeField]
     private float m_REAlphaSpeed = 2;
-    [TooltipAttribute("掉落的平台的力度")]
+    [Tooltip("掉落的平台的力度")]
     [SerializeField]
     private float m_REDropForce = 2.3f;
 
-    [TooltipAttribute("平台完美触发点的缩放动画的大小值")]
+    [Tooltip("平台完美触发点的缩放动画的大小值")]
     [SerializeField]
     private Property_MinMax m_REPerfectSAMMValue = new Property_MinMax(0.49f, 0.7f);
     #endregion
 
-    [HeaderAttribute("平台数值")]
+    [Header("平台数值")]
     [SerializeField]
     private Material m_PlatNormalMat;
     [SerializeField]
@@ -128,25 +128,25 @@ public class ValueManager : MSingletonComponent<ValueManager>
     [SerializeField]
     private Material[] m_NiddlesMat;
 
-    [TooltipAttribute("关卡的颜色")]
+    [Tooltip("关卡的颜色")]
     [SerializeField]
     private Property_LevelColor[] m_LevelColors;
 
-    [TooltipAttribute("关卡的颜色")]
+    [Tooltip("关卡的颜色")]
     [SerializeField]
     private Property_LevelColorSpecial[] m_LevelColorsSpecial;
 
-    [TooltipAttribute("深色关卡的颜色")]
+    [Tooltip("深色关卡的颜色")]
     [SerializeField]
     private Property_LevelColorDark m_LevelColorDark;
 
-    [TooltipAttribute("特殊关卡的背景")]
+    [Tooltip("特殊关卡的背景")]
     [SerializeField]
-    private UnityEngine.UI.Image m_SpecialBg;
-    [TooltipAttribute("特殊关卡的背景")]
+    private Image m_SpecialBg;
+    [Tooltip("特殊关卡的背景")]
     [SerializeField]
-    private UnityEngine.UI.Image m_ScreenBg;
-    [TooltipAttribute("特殊关卡的背景id")]
+    private Image m_ScreenBg;
+    [Tooltip("特殊关卡的背景id")]
     [SerializeField]
     private int m_SpecialBgId;
 
@@ -171,8 +171,8 @@ public class ValueManager : MSingletonComponent<ValueManager>
     public Property_LevelColor[] levelColors { get { return m_LevelColors; } }
     public Property_LevelColorSpecial[] levelColorsSpecial { get { return m_LevelColorsSpecial; } }
     public Property_LevelColorDark levelColorDark { get { return m_LevelColorDark; } }
-    public UnityEngine.UI.Image specialBg { get { return m_SpecialBg; } set { m_SpecialBg = value; } }
-    public UnityEngine.UI.Image screenBg { get { return m_ScreenBg; } set { m_ScreenBg = value; } }
+    public Image specialBg { get { return m_SpecialBg; } set { m_SpecialBg = value; } }
+    public Image screenBg { get { return m_ScreenBg; } set { m_ScreenBg = value; } }
     public int specialBgId { get { return m_SpecialBgId; } set { m_SpecialBgId = value; } }
     public Vector3 ballCorePosition { get { return m_BallCorePosition; } }
     public int levelNum { get { return m_LevelNum; } }
