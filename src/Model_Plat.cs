@@ -52,7 +52,7 @@ public class Model_Plat : MonoBehaviour
         // Rounds to the nearest slot, and a tie at the half-way mark goes down. So 7.5 is slot 0
         // and 7.6 is slot 1; slot i covers (15i-7.5, 15i+7.5]. For degree 40, left is slot 3 and
         // right is slot 4; if slot 3 is 1 the result is worldDegree-5.
-        int leftIndex = Mathf.CeilToInt((degree-7.5f) / 15);
+        int leftIndex = Mathf.CeilToInt((degree-7.5f) / ValueManager.Instance.splitDegree);
         int rightIndex = leftIndex + 1;
 
         float resDegree=0;
@@ -64,7 +64,7 @@ public class Model_Plat : MonoBehaviour
                 // Slot 24 (an angle past 352.5) is slot 0 a turn on.
                 if (putAbled[leftIndex % putAbled.Length] == 1)
                 {
-                    resDegree=leftIndex*15;
+                    resDegree=leftIndex*ValueManager.Instance.splitDegree;
                     break;
                 }
                 else
@@ -77,7 +77,7 @@ public class Model_Plat : MonoBehaviour
             {
                 if (putAbled[rightIndex] == 1)
                 {
-                    resDegree = rightIndex * 15;
+                    resDegree = rightIndex * ValueManager.Instance.splitDegree;
                     break;
                 }
                 else
@@ -149,8 +149,8 @@ public class Model_Plat : MonoBehaviour
         degreeRight = degreeRight < 0 ? degreeRight + 360 : degreeRight;
         degreeLeft = degreeLeft >= 360 ? degreeLeft - 360 : degreeLeft;
         degreeRight = degreeRight >= 360 ? degreeRight - 360 : degreeRight;
-        int indexMin = Mathf.CeilToInt((degreeRight-7.5f) / 15);
-        int indexMax = Mathf.CeilToInt((degreeLeft-7.5f) / 15);
+        int indexMin = Mathf.CeilToInt((degreeRight-7.5f) / ValueManager.Instance.splitDegree);
+        int indexMax = Mathf.CeilToInt((degreeLeft-7.5f) / ValueManager.Instance.splitDegree);
 
         return new int[] {indexMax, indexMin };//返回数组的结果
 
@@ -277,7 +277,7 @@ public class Model_Plat : MonoBehaviour
             if (putAbled[newMaxIndex]==1)
             {
                 RebuildPutAbleList(newMaxIndex, isMove, blockIndex);
-                finalRotation = -15*newMaxIndex;
+                finalRotation = -ValueManager.Instance.splitDegree*newMaxIndex;
             }
             else
             {
@@ -287,7 +287,7 @@ public class Model_Plat : MonoBehaviour
                 if (putAbled[newMinIndex] == 1)
                 {
                     RebuildPutAbleList(newMinIndex, isMove, blockIndex);
-                    finalRotation = -15 * newMinIndex;
+                    finalRotation = -ValueManager.Instance.splitDegree * newMinIndex;
                 }
                 else
                 {
@@ -394,7 +394,7 @@ public class Model_Plat : MonoBehaviour
         for (int i = 0; i < total; i++)
         {
           
-            angle = -1*i*15;
+            angle = -1*i*ValueManager.Instance.splitDegree;
 
             switch (blocks[i])
             {
