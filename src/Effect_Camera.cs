@@ -25,14 +25,14 @@ public class Effect_Camera : MonoBehaviour
     public void StartChallenge(int level)
     {
         // 0 turns every effect off, 1 turns on exactly one, any other value turns on two.
-        int isChallenge = G.isChallenge(level + 1);
-        if (isChallenge == 0)
+        int challengeType = G.GetChallengeType(level + 1);
+        if (challengeType == 0)
         {
             m_Pixelate.enabled = false;
             m_AnalogTV.enabled = false;
             m_Wiggle.enabled = false;
         }
-        else if(isChallenge == 1)
+        else if(challengeType == 1)
         {
             // Range with int bounds excludes 3, so index is 0, 1 or 2.
             int index = Random.Range(0, 3);

@@ -297,7 +297,7 @@ public class G
     /// Returns 0 for a normal level, 1 for a challenge level and 2 for an egg level. With
     /// challengeLevel 5: level 0→0, 5→1, 10→2, 15→1, 7→0.
     /// </summary>
-    public static int isChallenge(int level)//判断是否是挑战关卡
+    public static int GetChallengeType(int level)//判断是否是挑战关卡
     {   
         if (level == 0)  {  return 0; }
         int challengLevel = ValueManager.Instance.challengeLevel;
