@@ -81,9 +81,9 @@ public class DrawSectorSolid : MonoBehaviour
         // Produces 101 arc points; for 15 degrees they run from -7.5 to 7.5.
         for (int i = 1; i < seg+2; i++)
         {
-            Vector3 temp = Quaternion.Euler(0, -m_Degree / 2+per*(i-1), 0) * direction * m_Radius;
-            temp = temp + m_Target.localPosition;
-            list.Add(temp);
+            Vector3 point = Quaternion.Euler(0, -m_Degree / 2+per*(i-1), 0) * direction * m_Radius;
+            point = point + m_Target.localPosition;
+            list.Add(point);
         }
         return  CreateMesh(list,index).transform;
     }

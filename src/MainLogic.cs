@@ -567,7 +567,7 @@ public class MainLogic
         {
             // A step larger than worldRotateMaxSpeed is replaced by a single degree in the drag's
             // direction.
-            offsetRotate = Mathf.Abs(offsetRotate) * offsetRotate > 0 ? 1 : -1;
+            offsetRotate = offsetRotate > 0 ? 1 : -1;
         }
 
         if (plats[currentDeep].showBaffle)

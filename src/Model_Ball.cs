@@ -295,7 +295,7 @@ public class Model_Ball : MonoBehaviour
     {
         // Velocity is zeroed before the force is applied, so every bounce reaches the same height
         // whatever the fall speed was.
-        if (onlyJump | isSuperJump)
+        if (onlyJump || isSuperJump)
         {
             m_Animator.SetTrigger("HitPanelTrigger");
             m_Rigidbody.Sleep();

@@ -17,7 +17,7 @@ public class Model_PlatDropPart : MonoBehaviour
     /// </summary>
     public void ActiveDrop()
     {
-        transform.localPosition = new Vector3(m_CorePosition.x, m_CorePosition.y, m_CorePosition.z);
+        transform.localPosition = m_CorePosition;
         transform.localEulerAngles = new Vector3(-90, m_CoreRotation, 0);
         transform.localScale = Vector3.one;
         m_Fade = 1;
